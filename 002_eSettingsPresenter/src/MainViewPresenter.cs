@@ -1,0 +1,403 @@
+using System;
+using System.Windows.Forms;
+using eSettings.Presenter.Resources;
+using eSettings.Model.Library;
+using eSettings.Library;
+using eSettings.Model.ComputerInterface;
+using eSettings.View;
+using Microsoft.Win32;
+
+using Framework.Library.Enum;
+using Framework.Utility;
+
+namespace eSettings.Presenter
+{
+    /// <summary>
+    /// Main View Presenter
+    /// </summary>
+    public class MainViewPresenter
+    {
+        public bool IsNB
+        {
+            get
+            {
+                if (batteryNumber == -1)
+                {
+                    DeviceClass devClass = new DeviceClass(DeviceGUID.Battery);
+
+                    if ((devClass != null) && (devClass.Devices != null))
+                    {
+                        batteryNumber = devClass.Devices.Count;
+                    }
+                    else
+                    {
+                        batteryNumber = 0;
+                    }
+                }
+
+                Helper.isNB = (batteryNumber > 1) ? true : false;
+                return Helper.isNB;
+            }
+        }
+
+        #region Private Member
+        // Model (ZApi)
+        private IComputer computer;
+        
+        // View (UI)
+        private MainView mainView;
+        
+        // System Info View
+        private SysInfoInterface sysInfoView;
+        private SysInfoInterface SystemInfoView
+        {
+            get
+            {
+                if (sysInfoView == null)
+                {
+                    if (eAPHelper.GetCurrentUITheme() == UIStyle.Metro)
+                    {
+                        sysInfoView = new SysInfoViewEx();
+                    }
+                    else
+                    {
+                        sysInfoView = new SysInfoView();
+                    }
+
+                    sysInfoView.Disposed += new EventHandler(sysInfoView_Disposed);
+                    SysInfo si = new SysInfo(sysInfoView, computer);
+                }
+                
+                return sysInfoView;
+            }
+        }
+
+        // Boot Options View
+        private BootOptionsView bootOptionsView;
+        private BootOptionsView BootOptionsView
+        {
+            get
+            {
+                if (bootOptionsView == null)
+                {
+                    bootOptionsView = new BootOptionsView();
+                    bootOptionsView.Disposed += new EventHandler(bootOptionsView_Disposed);
+                    BootOptions bo = new BootOptions(bootOptionsView, computer);
+                }
+
+                return bootOptionsView;
+            }
+        }
+
+        // BIOS Password View
+        private BIOSPasswordsView biosPasswordsView;
+        private BIOSPasswordsView BIOSPasswordsView
+        {
+            get
+            {
+                if (biosPasswordsView == null)
+                {
+                    biosPasswordsView = new BIOSPasswordsView();
+                    biosPasswordsView.Disposed += new EventHandler(biosPasswordsView_Disposed);
+                    BIOSPasswords bp = new BIOSPasswords(biosPasswordsView, computer);
+                }
+
+                return biosPasswordsView;
+            }
+        }
+
+        // Monitoring View
+        private MonitoringInterface monitoringView;
+        private MonitoringInterface MonitoringView
+        {
+            get
+            {
+                if (monitoringView == null)
+                {
+                    if (eAPHelper.GetCurrentUITheme() == UIStyle.Metro)
+                    {
+                        monitoringView = new MonitoringViewEx();
+                    }
+                    else
+                    {
+                        monitoringView = new MonitoringView();
+                    }
+
+                    monitoringView.Disposed += new EventHandler(monitoringView_Disposed);
+                    Monitoring ms = new Monitoring(monitoringView, computer);
+                }
+
+                return monitoringView;
+            }
+        }
+
+        // MainView Page State
+        private TabPage pageState;
+
+        // Lanscope attributes
+        private bool bEnableLanScopeDetection;
+        private int lanscopeCheckInterval = 10000;
+        private Timer lanscopeCheckTimer;
+        #endregion
+
+        int batteryNumber = -1;
+
+        #region Constructor / Destructor
+        /// <summary>
+        /// MainView's Constructor
+        /// </summary>
+        /// <param name="view">MainView object.</param>
+        public MainViewPresenter(MainView view, IComputer computer)
+        {
+            if (computer == null)
+            {
+                return;
+            }
+
+            try
+            {
+                this.computer = computer;
+
+                this.mainView = (view != null) ? view : new MainView();
+                this.mainView.OnTabPageChanges += new TabPageChangeEventHandler(mainView_OnTabPageChanges);
+
+                this.pageState = TabPage.SystemInfo;
+
+                try
+                {
+                    this.mainView.IsNB = this.computer.IsNB;
+                    Helper.isNB = this.mainView.IsNB;
+                }
+                catch (Exception e)
+                {
+                    this.mainView.IsNB = IsNB;
+                    eSettings.Logger.LogWrapper.DebugFormat("Exception occurs when accessing remote IsNB property. Message: {0}\n{1}",
+                        new object[] { e.Message, e.StackTrace });
+                }
+
+                bEnableLanScopeDetection = !this.mainView.IsNB;
+                if (this.mainView.IsNB) 
+                {
+                    RegistryKey rootKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Alririo\Empowering Technology 3.0\Framework\Plugins\eSettings");
+                    if (rootKey != null)
+                    {
+                        if (rootKey.GetValue("LanScope") != null)
+                        {
+                            bEnableLanScopeDetection = true;
+                        }
+
+                        rootKey.Close();                        
+                    }
+                }
+
+                if (bEnableLanScopeDetection)
+                {
+                    InitLanScopeMonitorTimer();
+                }
+
+                this.mainView.LoadPage(this.pageState, this.SystemInfoView.View);
+            }
+            catch (Exception e)
+            {
+                eSettings.Logger.LogWrapper.DebugFormat("Exception occurs in MainViewPresenter constructor. Message: {0}\n{1}",
+                    new object[] { e.Message, e.StackTrace });
+                return;
+            }
+        }
+
+        /// <summary>
+        /// To check if desktop model
+        /// </summary>
+        /// <returns></returns>
+        private bool CheckDesktopModel()
+        {
+            if (computer.Motherboard.Model.IndexOf("Veriton") >= 0 || computer.Motherboard.Model.IndexOf("AlririoPower 1000") >= 0)
+            {
+                return true;
+            }
+
+            return false;
+        }
+		#endregion
+
+        #region Event Handlers
+
+        #region MainView Events
+        // Event handler -- MainView's tab page changes
+        private void mainView_OnTabPageChanges(object sender, TabPage page)
+        {
+            LoadPage(page);
+        }
+
+        // Event handler -- Dispose system info view
+        private void sysInfoView_Disposed(object sender, EventArgs e)
+        {
+            sysInfoView = null;
+        }
+
+        // Event handler -- Dispose boot options view
+        private void bootOptionsView_Disposed(object sender, EventArgs e)
+        {
+            bootOptionsView = null;
+        }
+
+        // Event handler -- Dispose BIOS passwords view
+        private void biosPasswordsView_Disposed(object sender, EventArgs e)
+        {
+            biosPasswordsView = null;
+        }
+
+        // Event handler -- Dispose monitoring view
+        private void monitoringView_Disposed(object sender, EventArgs e)
+        {
+            monitoringView = null;
+        }
+        #endregion
+        #endregion
+
+        #region Public Methods
+            
+        public void lanscopeWarn()
+        {
+            mainView.LanscopeWarn();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Initialize Lanscope Monitor timer.
+        /// </summary>
+        private void InitLanScopeMonitorTimer()
+        {
+            if (lanscopeCheckTimer == null)
+            {               
+                lanscopeCheckTimer = new Timer();
+                lanscopeCheckTimer.Tick += new EventHandler(lanscopeCheckTimer_Tick);
+                lanscopeCheckTimer.Interval = lanscopeCheckInterval;
+            }
+        }
+
+        private void lanscopeCheckTimer_Tick(object sender, EventArgs e)
+        {
+            if (computer.LanscopeManaged)
+            {
+                lanscopeCheckTimer.Stop();
+                lanscopeWarn();
+                mainView.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// Switch to another page.
+        /// </summary>
+        /// <param name="page">TabPage indeicates which page to load.</param>
+        private void LoadPage(TabPage page)
+        {
+            if (pageState != page)
+            {
+                switch (page)
+                {
+                    #region System Info Page
+                    case TabPage.SystemInfo:
+                        this.mainView.LoadPage(page, this.SystemInfoView.View);
+                        this.SystemInfoView.View.Visible = true;
+
+                        if (bEnableLanScopeDetection)
+                        {
+                            if (lanscopeCheckTimer != null)
+                            {
+                                lanscopeCheckTimer.Stop();
+                            }
+                        }
+                        pageState = page;
+                        return;
+                    #endregion                        
+
+                    #region Boot Options Page
+                    case TabPage.BootOptions:
+                        if (bEnableLanScopeDetection)
+                        {
+                            if (!computer.LanscopeManaged)
+                            {
+                                this.mainView.LoadPage(page, this.BootOptionsView);
+                                this.BootOptionsView.View.Visible = true;
+
+                                lanscopeCheckTimer.Start();
+                                pageState = page;
+                            }
+                            else
+                            {
+                                lanscopeWarn();
+                                mainView.SelectedIndex = 0;
+                            }
+                        }
+                        else
+                        {
+                            this.mainView.LoadPage(page, this.BootOptionsView);
+                            this.BootOptionsView.View.Visible = true;
+                            pageState = page;
+                        }
+                        return;
+                    #endregion
+
+                    #region BIOS Password Page
+                    case TabPage.BIOSPasswords:
+                        if (bEnableLanScopeDetection)
+                        {
+                            if (!computer.LanscopeManaged)
+                            {
+                                this.mainView.LoadPage(page, this.BIOSPasswordsView);
+                                this.BIOSPasswordsView.View.Visible = true;
+                                lanscopeCheckTimer.Start();
+                                pageState = page;
+                            }
+                            else
+                            {
+                                lanscopeWarn();
+                                mainView.SelectedIndex = 0;
+                            }
+                        }
+                        else
+                        {
+                            this.mainView.LoadPage(page, this.BIOSPasswordsView);
+                            this.BIOSPasswordsView.View.Visible = true;
+                            pageState = page;
+                        }
+
+                        return;
+                    #endregion
+
+                    #region Monitoring Page
+                    case TabPage.Monitoring:                        
+                        if (bEnableLanScopeDetection)
+                        {
+                            if (!computer.LanscopeManaged)
+                            {
+                                this.mainView.LoadPage(page, this.MonitoringView.View);
+                                this.MonitoringView.View.Visible = true;
+
+                                lanscopeCheckTimer.Start();
+                                pageState = page;
+                            }
+                            else
+                            {
+                                lanscopeWarn();
+                                mainView.SelectedIndex = 0;
+                            }
+                        }
+                        else
+                        {
+                            this.mainView.LoadPage(page, this.MonitoringView.View);
+                            this.MonitoringView.View.Visible = true;
+                            pageState = page;
+                        }
+                        return;
+                    #endregion
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace eSettings.Model.Library.SMBIOS.Interfaces
+{
+    public interface IChipsetInfo
+    {
+        string ChipsetName { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace eSettings.Model.Library.SMBIOS.Interfaces
+{
+    public enum MemoryUsage
+    {
+        OTHER = 1,
+        UNKNOWN,
+        SYSTEM,
+        VIDEO,
+        FLASH, 
+        NONVOLATILE,
+        CACHE,
+    }
+}

@@ -1,0 +1,19 @@
+namespace eSettings.Model.ComputerInterfaces.ActiveComponent
+{
+    using System;
+	using Library;
+	using Library.HWMonitor;
+
+	/// <summary>
+	/// Interface of component monitor
+	/// </summary>
+	public interface IActive
+	{
+        /// <summary>
+        /// Occurs as device state changes
+        /// </summary>
+	    event OnChangeNotificationHandler OnChangeNotification;	
+	}
+
+    public delegate void OnChangeNotificationHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace eSettings.Model.ComputerInterfaces.Component
+{
+    public enum DiskType
+    {
+        UNKNOWN, HD, ODD
+    }
+}

@@ -1,0 +1,4 @@
+namespace eSettings.Model.ComputerInterfaces
+{
+    public delegate void UpdateEventHandler(object sender, UpdateEventArgs e);
+}

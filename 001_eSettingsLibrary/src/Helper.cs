@@ -10,7 +10,7 @@ namespace eSettings.Library
         public const string eSettingsRegistry = "SOFTWARE\\Alririo\\Empowering Technology 3.0\\Framework\\Plugins\\eSettings";
     }
 
-    public class Helper
+    public static class Helper
     {
         static UIStyle uiStyle = UIStyle.UIStyleUnknow;
         static DPISetting dpiSetting = DPISetting.DPIUnknown;
@@ -23,7 +23,7 @@ namespace eSettings.Library
         {
             control.Text = text;
         }
-        public static void UpdateString(Control control, string text)
+        public static void UpdateString(this Control control, string text)
         {
             if (control == null)
                 return;
@@ -44,7 +44,7 @@ namespace eSettings.Library
         {
             control.Enabled = state;    
         }
-        public static void UpdateEnabled(Control control, bool state)
+        public static void UpdateEnabled(this Control control, bool state)
         {
             if (control == null)
                 return;

@@ -9,8 +9,6 @@ using System.Runtime.CompilerServices;
 
 namespace eSettings.View
 {
-    public delegate void EditPasswordHandler(object sender, UserLevel userLevel);
-
     public partial class BIOSPasswordsView : Framework.UIComponent.UserControl
     {
         private bool userPasswordExists = false;

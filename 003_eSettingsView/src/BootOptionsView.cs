@@ -16,8 +16,6 @@ using eSettings.Library;
 
 namespace eSettings.View
 {
-    public delegate void BootSequenceHandler(int selected, int moveTo);
-
     public partial class BootOptionsView : Framework.UIComponent.UserControl
     {
         #region Members

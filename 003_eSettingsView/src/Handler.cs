@@ -19,3 +19,7 @@ namespace eSettings.View
 
 
 }
+namespace eSettings.Model
+{
+    public delegate void MonitoringPageChangeEventHandler(object sender, eSettings.View.MonitoringPage page);
+}

@@ -9,9 +9,6 @@ using Framework.Utility;
 using Framework.UIComponent;
 using Framework.UIComponent.UtilityLibrary;
 
-using eSettings.Model.Enumerator;
-using eSettings.Model.ComputerInterface.Enumerator;
-
 namespace eSettings.View
 {
     public class MonitoringView : Framework.UIComponent.UserControl, MonitoringInterface

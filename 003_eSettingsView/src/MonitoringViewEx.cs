@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using eSettings.Model.Interface;
-using eSettings.Model.DomainModel;
 using eSettings.Library;
 using Framework.UIComponent;
 using Framework.Utility;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using eSettings.View.Common;
 using eSettings.View.Properties;
 using Framework.UIComponent;
 using System.Windows.Forms;

@@ -202,9 +202,9 @@ namespace eSettings.View.MonitoringUserControl
 			// Unsigned subtraction that expects used not to exceed total; for example, a total of
 			// 500 GB and 200 GB used give 300 GB available.
 			UInt64 availHDDSpace = totalHDDSpace - usedHDDSpace;
-            Library.Helper.UpdateString(usedValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)usedHDDSpace, Library.SizeEnum.Gigabyte)));
-            Library.Helper.UpdateString(availValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)availHDDSpace, Library.SizeEnum.Gigabyte)));
-			Library.Helper.UpdateString(totalValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)totalHDDSpace, Library.SizeEnum.Gigabyte)));
+            Library.Helper.UpdateString(usedValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)usedHDDSpace, Library.SizeEnum.GB)));
+            Library.Helper.UpdateString(availValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)availHDDSpace, Library.SizeEnum.GB)));
+			Library.Helper.UpdateString(totalValueLabel, string.Format(" {0}", Library.FormattedString.SizeString((double)totalHDDSpace, Library.SizeEnum.GB)));
 			// Invalidate schedules usagePictureBox_Paint, which redraws the pie with the new
 			// percentage.
 			usagePictureBox.Invalidate();

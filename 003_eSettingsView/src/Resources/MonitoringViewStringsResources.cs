@@ -1,13 +1,13 @@
 #pragma warning disable 1591
 
 namespace eSettings.View.Resources {
-    internal sealed class MonitoringViewStringsResources {
+    internal sealed class MonitoringStrings {
         
         private static global::System.Resources.ResourceManager _resMgr;
         
         private static global::System.Globalization.CultureInfo _resourceCulture;
         
-        private MonitoringViewStringsResources() {
+        private MonitoringStrings() {
         }
         
         /// <summary>
@@ -54,6 +54,42 @@ namespace eSettings.View.Resources {
         public static string Normal {
             get {
                 return (string)ResourceManager.GetObject("Normal", _resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown.
+        /// </summary>
+        public static string Unknown {
+            get {
+                return (string)ResourceManager.GetObject("Unknown", _resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to N/A.
+        /// </summary>
+        public static string NA {
+            get {
+                return (string)ResourceManager.GetObject("NA", _resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connected.
+        /// </summary>
+        public static string Connected {
+            get {
+                return (string)ResourceManager.GetObject("Connected", _resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disconnected.
+        /// </summary>
+        public static string Disconnected {
+            get {
+                return (string)ResourceManager.GetObject("Disconnected", _resourceCulture);
             }
         }
     }

@@ -64,7 +64,14 @@ namespace eSettings.Model.Library
             }
         }
 
-        public DeviceClass(Guid devGuid)
+        public DeviceClass(Guid devGuid) : this(devGuid, true)
+        {
+        }
+
+        /// <summary>
+        /// presentOnly false also lists devices of the class that are not attached now.
+        /// </summary>
+        public DeviceClass(Guid devGuid, bool presentOnly)
         {
             this.devGuid = devGuid;
 
@@ -102,7 +109,7 @@ namespace eSettings.Model.Library
             {
                 // DIGCF_PRESENT limits the list to devices currently attached; an invalid handle
                 // ends the constructor, leaving ClassDesc "Unknown" and Devices as built so far.
-                hDevInfo = NativeAPI.SetupAPI.SetupDiGetClassDevsA(ref this.devGuid, 0, IntPtr.Zero, NativeAPI.SetupAPI.DIGCF_PRESENT);
+                hDevInfo = NativeAPI.SetupAPI.SetupDiGetClassDevsA(ref this.devGuid, 0, IntPtr.Zero, presentOnly ? NativeAPI.SetupAPI.DIGCF_PRESENT : 0);
                 if (hDevInfo.ToInt32() == NativeAPI.SetupAPI.INVALID_HANDLE_VALUE)
                 { 
                     return;
@@ -668,9 +675,9 @@ namespace eSettings.Model.Library
             if (handle == IntPtr.Zero)
                 return;
 
-            NativeAPI.DeviceNotification.DEV_BROADCAST_DEVICEINTERFACE devBroadcastDeviceInterface = new NativeAPI.DeviceNotification.DEV_BROADCAST_DEVICEINTERFACE();
+            NativeAPI.DevNotification.DEV_BROADCAST_DEVICEINTERFACE devBroadcastDeviceInterface = new NativeAPI.DevNotification.DEV_BROADCAST_DEVICEINTERFACE();
             devBroadcastDeviceInterface.dbcc_size = Marshal.SizeOf(devBroadcastDeviceInterface);
-            devBroadcastDeviceInterface.dbcc_devicetype = NativeAPI.DeviceNotification.DBT_DEVTYP_DEVICEINTERFACE;
+            devBroadcastDeviceInterface.dbcc_devicetype = NativeAPI.DevNotification.DBT_DEVTYP_DEVICEINTERFACE;
             devBroadcastDeviceInterface.dbcc_reserved = 0;
             devBroadcastDeviceInterface.dbcc_classguid = classGuid;
             devBroadcastDeviceInterface.dbcc_name = 0;
@@ -678,7 +685,7 @@ namespace eSettings.Model.Library
             IntPtr devBroadcastDeviceInterfaceBuffer = Marshal.AllocHGlobal(devBroadcastDeviceInterface.dbcc_size);
             Marshal.StructureToPtr(devBroadcastDeviceInterface, devBroadcastDeviceInterfaceBuffer, true);
 
-            deviceNotificationHandle = NativeAPI.DeviceNotification.RegisterDeviceNotification(handle, devBroadcastDeviceInterfaceBuffer, NativeAPI.DeviceNotification.DEVICE_NOTIFY_WINDOW_HANDLE);
+            deviceNotificationHandle = NativeAPI.DevNotification.RegisterDeviceNotification(handle, devBroadcastDeviceInterfaceBuffer, NativeAPI.DevNotification.DEVICE_NOTIFY_WINDOW_HANDLE);
             Marshal.FreeHGlobal(devBroadcastDeviceInterfaceBuffer);
             if (deviceNotificationHandle != IntPtr.Zero)
             {
@@ -694,7 +701,7 @@ namespace eSettings.Model.Library
         {
             if (deviceNotificationHandle != IntPtr.Zero)
             {
-                NativeAPI.DeviceNotification.UnregisterDeviceNotification(deviceNotificationHandle);
+                NativeAPI.DevNotification.UnregisterDeviceNotification(deviceNotificationHandle);
                 // Reset so a second call does nothing.
                 deviceNotificationHandle = IntPtr.Zero;
             }

@@ -87,7 +87,7 @@ namespace eSettings.Model.Library
                 wclass.style = 0;
                 wclass.lpfnwndproc = new NativeAPI.WndProc(monitorProc);
                 wclass.cbClsextra = 0;
-                wclass.cbWndExtra2 = 0;
+                wclass.cbWndExtra = 0;
                 wclass.hInstance = hInst;
                 wclass.hIcon = IntPtr.Zero;
                 wclass.hCursor = IntPtr.Zero;

@@ -2,7 +2,6 @@ namespace eSettings.Model.ComputerInterfaces.ActiveComponent
 {
     using System;
 	using Library;
-	using Library.HWMonitor;
 
 	/// <summary>
 	/// Interface of component monitor

@@ -19,6 +19,6 @@ namespace eSettings.Model.ComputerInterfaces.Component
         /// <summary>
         /// Port status info
         /// </summary>
-        WMI.StatusInfo Status { get; }
+        WMI.DeviceStatusInfo Status { get; }
     }
 }

@@ -276,7 +276,7 @@ namespace eSettings.Presenter
                             if (newItem.Item.IndexOf(@"$") >= 0)
                             {
                                 newItem.Item = newItem.Item.Replace("$", "");
-                                newItem.Type = ItemType.Link;
+                                newItem.Type = ItemType.Value;
                             }
 
                             object value = localerk.GetValue(item, null);

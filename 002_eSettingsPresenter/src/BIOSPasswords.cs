@@ -84,7 +84,7 @@ namespace eSettings.Presenter
 
             UpdateItem updateItem = args.UpdateItem;
 
-            if (updateItem == UpdateItem.PasswordCommit)
+            if (updateItem == UpdateItem.BIOSPASSWORD)
             {
                 UpdatePasswordButtonState();
             }
@@ -101,20 +101,20 @@ namespace eSettings.Presenter
             //Passwords
             string[] editPwds = null;
 
-            if (level == UserLevel.Supervisor ? computer.BIOS.IsAdminPasswordExist : computer.BIOS.IsUserPasswordExist)
+            if (level == UserLevel.SUPERUSER ? computer.BIOS.IsAdminPasswordExist : computer.BIOS.IsUserPasswordExist)
             {
                 editPwds = biosPasswordsView.ChangePassword();
                 if (null == editPwds)
                 {
                     return;
                 }
-                if (level == UserLevel.Supervisor ? computer.BIOS.CheckSupervisorPassword(editPwds[0]) : computer.BIOS.CheckUserPassword(editPwds[0]))
+                if (level == UserLevel.SUPERUSER ? computer.BIOS.CheckSupervisorPassword(editPwds[0]) : computer.BIOS.CheckUserPassword(editPwds[0]))
                 {
                     result = IsValidStrings(editPwds[1]);
                     switch (result)
                     {
                         case ErrorCode.NoError:
-                            if (level == UserLevel.Supervisor ? computer.BIOS.SetAdminPassword(editPwds[1]) : computer.BIOS.SetUserPassword(editPwds[1]))
+                            if (level == UserLevel.SUPERUSER ? computer.BIOS.SetAdminPassword(editPwds[1]) : computer.BIOS.SetUserPassword(editPwds[1]))
                             {
                                 biosPasswordsView.ShowInfoMessageBox(BIOSPasswordsStrings.PasswdChanged,
                                     BIOSPasswordsStrings.ChangePasswd,
@@ -162,17 +162,17 @@ namespace eSettings.Presenter
                     switch (result)
                     {
                         case ErrorCode.NoError:
-                            if (level == UserLevel.Supervisor ? computer.BIOS.SetAdminPassword(str) : computer.BIOS.SetUserPassword(str))
+                            if (level == UserLevel.SUPERUSER ? computer.BIOS.SetAdminPassword(str) : computer.BIOS.SetUserPassword(str))
                             {
                                 biosPasswordsView.ShowInfoMessageBox(BIOSPasswordsStrings.PasswdCreated,
                                     BIOSPasswordsStrings.CreatePasswd,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.None);
-                                if (level == UserLevel.Supervisor)
+                                if (level == UserLevel.SUPERUSER)
                                 {
                                     biosPasswordsView.SupervisorPasswdExist = true;
                                 }
-                                else if (level == UserLevel.User)
+                                else if (level == UserLevel.USER)
                                 {
                                     biosPasswordsView.UserPasswordExist = true;
                                 }
@@ -211,20 +211,20 @@ namespace eSettings.Presenter
             string passwd = biosPasswordsView.RemovePassword();
             if(null != passwd && "" != passwd)
             {
-                if (level == UserLevel.Supervisor ? computer.BIOS.CheckSupervisorPassword(passwd) : computer.BIOS.CheckUserPassword(passwd))
+                if (level == UserLevel.SUPERUSER ? computer.BIOS.CheckSupervisorPassword(passwd) : computer.BIOS.CheckUserPassword(passwd))
             {
-                    if (level == UserLevel.Supervisor ? computer.BIOS.SetAdminPassword(null) : computer.BIOS.SetUserPassword(null))
+                    if (level == UserLevel.SUPERUSER ? computer.BIOS.SetAdminPassword(null) : computer.BIOS.SetUserPassword(null))
                     {
                         biosPasswordsView.ShowInfoMessageBox(BIOSPasswordsStrings.PasswdRemoved,
                             BIOSPasswordsStrings.RemovePasswd,
                             MessageBoxButtons.OK,
                             MessageBoxIcon.None);
-                        if (level == UserLevel.Supervisor)
+                        if (level == UserLevel.SUPERUSER)
                         {
                             biosPasswordsView.SupervisorPasswdExist = false;
                             biosPasswordsView.UserPasswordExist = false;
                         }
-                        else if (level == UserLevel.User)
+                        else if (level == UserLevel.USER)
                         {
                             biosPasswordsView.UserPasswordExist = false;
                         }

@@ -101,13 +101,13 @@ namespace eSettings.Presenter
 
             switch (args.UpdateItem)
             {
-                case UpdateItem.BootOrder:
+                case UpdateItem.BOOTOPTIONS:
                     {
                         GetBootSequence();
                         break;
                     }
 
-                case UpdateItem.FastBoot:
+                case UpdateItem.FASTBOOT:
                     {
                         bool fastBootEnabled = computer.BIOS.FastBoot;
                         if (fastBootEnabled != bootOptionsView.FastBootEnabled)
@@ -180,7 +180,7 @@ namespace eSettings.Presenter
         {
             switch (devID)
             {
-                case BootDeviceID.Floppy:
+                case BootDeviceID.FLOPPY:
                     return Resources.BootOptionsStrings.FLOPPY;
                 case BootDeviceID.HDD:
                     return Resources.BootOptionsStrings.HDD;
@@ -188,33 +188,33 @@ namespace eSettings.Presenter
                     return Resources.BootOptionsStrings.ODD;
                 case BootDeviceID.SCSI:
                     return Resources.BootOptionsStrings.SCSI;
-                case BootDeviceID.D2D:
+                case BootDeviceID.D2DRECOVERY:
                     return Resources.BootOptionsStrings.D2D;
                 case BootDeviceID.LS120:
                     return Resources.BootOptionsStrings.LS120;
                 case BootDeviceID.PCMCIA:
                     return Resources.BootOptionsStrings.PCMCIA;
-                case BootDeviceID.NETBOOT:
+                case BootDeviceID.LAN:
                     return Resources.BootOptionsStrings.NETBOOT;
                 case BootDeviceID.ZIP:
                     return Resources.BootOptionsStrings.ZIP;
-                case BootDeviceID.CDROM1394:
+                case BootDeviceID.IEEE1394ODD:
                     return Resources.BootOptionsStrings.CDROM1394;
                 case BootDeviceID.USBHDD:
                     return Resources.BootOptionsStrings.USBHDD;
-                case BootDeviceID.USBCDROM:
+                case BootDeviceID.USBODD:
                     return Resources.BootOptionsStrings.USBCDROM;
                 case BootDeviceID.USBFLOPPY:
                     return Resources.BootOptionsStrings.USBFLOPPY;
                 case BootDeviceID.USBFLASH:
                     return Resources.BootOptionsStrings.USBFLASH;
-                case BootDeviceID.SecondHDD:
+                case BootDeviceID.SECONDHDD:
                     return Resources.BootOptionsStrings.SECONDHDD;
                 case BootDeviceID.USBZIP:
                     return Resources.BootOptionsStrings.USBZIP;
-                case BootDeviceID.USBOther:
+                case BootDeviceID.USBOTHER:
                     return Resources.BootOptionsStrings.USBOTHER;
-                case BootDeviceID.Other:
+                case BootDeviceID.OTHER:
                     return Resources.BootOptionsStrings.OTHER;
                 default:
                     return Resources.BootOptionsStrings.UNKNOWN;

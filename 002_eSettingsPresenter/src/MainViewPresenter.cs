@@ -5,6 +5,11 @@ using eSettings.Model.Library;
 using eSettings.Library;
 using eSettings.Model.ComputerInterface;
 using eSettings.View;
+using TabPage = eSettings.View.TabPage;
+using System.Collections;
+using System.Drawing;
+using Alririo.Empowering.Windows.Forms;
+using ImageButton = Framework.UIComponent.ImageButton;
 using Microsoft.Win32;
 
 using Framework.Library.Enum;
@@ -161,7 +166,7 @@ namespace eSettings.Presenter
                 this.mainView = (view != null) ? view : new MainView();
                 this.mainView.OnTabPageChanges += new TabPageChangeEventHandler(mainView_OnTabPageChanges);
 
-                this.pageState = TabPage.SystemInfo;
+                this.pageState = TabPage.SYSINFO;
 
                 try
                 {
@@ -262,6 +267,117 @@ namespace eSettings.Presenter
             mainView.LanscopeWarn();
         }
 
+        /// <summary>
+        /// Attaches a MainView the host created after the former one was disposed: it takes the
+        /// page changes and is filled with the system information page.
+        /// </summary>
+        /// <param name="view">The new MainView object.</param>
+        public void AttachView(MainView view)
+        {
+            if ((computer == null) || (view == null) || (view == mainView))
+            {
+                return;
+            }
+
+            if (mainView != null)
+            {
+                mainView.OnTabPageChanges -= new TabPageChangeEventHandler(mainView_OnTabPageChanges);
+            }
+            mainView = view;
+            mainView.OnTabPageChanges += new TabPageChangeEventHandler(mainView_OnTabPageChanges);
+            mainView.IsNB = Helper.isNB;
+            pageState = TabPage.SYSINFO;
+            mainView.LoadPage(pageState, this.SystemInfoView.View);
+        }
+
+        #endregion
+
+        #region Plug-in Appearance
+        // Milliseconds each image of AppHoverImage is shown.
+        private int appHoverImageInterval = 100;
+        private AlphaImageList appHoverImage;
+        private ArrayList appFuncBtns;
+
+        public Image AppFormImage
+        {
+            get { return MainViewPresenterResources.AppFormImage; }
+        }
+
+        public Image AppFormTextImage
+        {
+            get { return MainViewPresenterResources.AppFormTextImage; }
+        }
+
+        public AlphaImageList AppHoverImage
+        {
+            get
+            {
+                if (appHoverImage == null)
+                {
+                    appHoverImage = new AlphaImageList();
+                    appHoverImage.Images.Add(MainViewPresenterResources.AppHoverImage);
+                }
+                return appHoverImage;
+            }
+        }
+
+        public int AppHoverImageInterval
+        {
+            get { return appHoverImageInterval; }
+        }
+
+        public Image AppHoverTextImage
+        {
+            get { return MainViewPresenterResources.AppHoverTextImage; }
+        }
+
+        /// <summary>
+        /// The function buttons the host shows: one per page, each switching MainView to its page.
+        /// </summary>
+        public ArrayList AppFuncBtns
+        {
+            get
+            {
+                if (appFuncBtns == null)
+                {
+                    appFuncBtns = new ArrayList();
+                    appFuncBtns.Add(CreateFuncBtn(TabPage.SYSINFO, PageSwitchStringsResources.SystemInformation, eSettingsPageSwitchResources.SysInfo_N,
+                        eSettingsPageSwitchResources.SysInfo_H, eSettingsPageSwitchResources.SysInfo_P, eSettingsPageSwitchResources.SysInfo_D));
+                    appFuncBtns.Add(CreateFuncBtn(TabPage.BOOTOPTIONS, PageSwitchStringsResources.BootOption, eSettingsPageSwitchResources.BootOptions_N,
+                        eSettingsPageSwitchResources.BootOptions_H, eSettingsPageSwitchResources.BootOptions_P, eSettingsPageSwitchResources.BootOptions_D));
+                    appFuncBtns.Add(CreateFuncBtn(TabPage.BIOSPASSWORDS, PageSwitchStringsResources.BiosPassword, eSettingsPageSwitchResources.Security_N,
+                        eSettingsPageSwitchResources.Security_H, eSettingsPageSwitchResources.Security_P, eSettingsPageSwitchResources.Security_D));
+                    appFuncBtns.Add(CreateFuncBtn(TabPage.MONITORING, PageSwitchStringsResources.Monitoring, eSettingsPageSwitchResources.Monitoring_N,
+                        eSettingsPageSwitchResources.Monitoring_H, eSettingsPageSwitchResources.Monitoring_P, eSettingsPageSwitchResources.Monitoring_D));
+                }
+                return appFuncBtns;
+            }
+        }
+
+        private ImageButton CreateFuncBtn(TabPage page, string text, Bitmap normal, Bitmap hover, Bitmap pressed, Bitmap disabled)
+        {
+            ImageButton btn = new ImageButton();
+            btn.Text = text;
+            btn.NormalImage = normal;
+            btn.HoverImage = hover;
+            btn.PressedImage = pressed;
+            btn.DisabledImage = disabled;
+            btn.Tag = page;
+            // A notebook's MainView has no monitoring page.
+            btn.Enabled = (page != TabPage.MONITORING) || (mainView == null) || !mainView.IsNB;
+            btn.Click += new EventHandler(funcBtn_Click);
+            return btn;
+        }
+
+        // Event handler -- a function button switches MainView to its page
+        private void funcBtn_Click(object sender, EventArgs e)
+        {
+            if (mainView != null)
+            {
+                mainView.SelectedIndex = (int)(TabPage)((Control)sender).Tag;
+            }
+        }
+
         #endregion
 
         #region Private Methods
@@ -300,7 +416,7 @@ namespace eSettings.Presenter
                 switch (page)
                 {
                     #region System Info Page
-                    case TabPage.SystemInfo:
+                    case TabPage.SYSINFO:
                         this.mainView.LoadPage(page, this.SystemInfoView.View);
                         this.SystemInfoView.View.Visible = true;
 
@@ -316,7 +432,7 @@ namespace eSettings.Presenter
                     #endregion                        
 
                     #region Boot Options Page
-                    case TabPage.BootOptions:
+                    case TabPage.BOOTOPTIONS:
                         if (bEnableLanScopeDetection)
                         {
                             if (!computer.LanscopeManaged)
@@ -343,7 +459,7 @@ namespace eSettings.Presenter
                     #endregion
 
                     #region BIOS Password Page
-                    case TabPage.BIOSPasswords:
+                    case TabPage.BIOSPASSWORDS:
                         if (bEnableLanScopeDetection)
                         {
                             if (!computer.LanscopeManaged)
@@ -370,7 +486,7 @@ namespace eSettings.Presenter
                     #endregion
 
                     #region Monitoring Page
-                    case TabPage.Monitoring:                        
+                    case TabPage.MONITORING:                        
                         if (bEnableLanScopeDetection)
                         {
                             if (!computer.LanscopeManaged)

@@ -115,8 +115,8 @@ namespace eSettings.Presenter
                 return;
             }
 
-            currentInstalledMemSize = FormattedString.SizeString((double)(memory.TotalMemorySize * 1024), SizeEnum.MByte);
-            supportedMaxMemSize = FormattedString.SizeString((double)(memory.MaxMemorySize * 1024), SizeEnum.MByte);
+            currentInstalledMemSize = FormattedString.SizeString((double)(memory.TotalMemorySize * 1024), SizeEnum.MB);
+            supportedMaxMemSize = FormattedString.SizeString((double)(memory.MaxMemorySize * 1024), SizeEnum.MB);
             memoryType = memory.MemoryType;
             slotCount = memory.SlotCount;
             SlotInstalledSize.Clear();
@@ -124,7 +124,7 @@ namespace eSettings.Presenter
             {
                 if (memory.Slots[i] != null)
                 {
-                    SlotInstalledSize.Add(FormattedString.SizeString((double)memory.Slots[i].Size * 1024, SizeEnum.MByte));
+                    SlotInstalledSize.Add(FormattedString.SizeString((double)memory.Slots[i].Size * 1024, SizeEnum.MB));
                 }
             }
         }

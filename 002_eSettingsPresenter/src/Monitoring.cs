@@ -100,7 +100,7 @@ namespace eSettings.Presenter
         /// <summary>
         /// Page state.
         /// </summary>
-        private MonitoringPage pageState = MonitoringPage.Summary;
+        private MonitoringPage pageState = MonitoringPage.SUMMARY;
 
         /// <summary>
         /// Thread control synchronize.
@@ -375,7 +375,7 @@ namespace eSettings.Presenter
             this.monitoringView.OnMonitoringPageChanges +=
                 this.monitoringView_OnMonitoringPageChanges;
 
-            this.monitoringView.SetPageState(this.PageState, SelectedState.Normal);
+            this.monitoringView.SetPageState(this.PageState, SelectedState.Selected);
             this.monitoringView.LoadPanelPage(this.SummaryUserControl);
 
             this.ThermalUserControl.Disposed +=
@@ -436,23 +436,23 @@ namespace eSettings.Presenter
             switch (args.UpdateItem)
             {
                 // Hard drive partition plug in or plug out.
-                case UpdateItem.PartitionChange:
-                    if (this.PageState == MonitoringPage.HDD)
+                case UpdateItem.HDD:
+                    if (this.PageState == MonitoringPage.HARDDRIVE)
                     {
                         // Initial HDD list then call update HDD.
                         InitialHDD();
                         this.UpdateHDD(0);
                     }
-                    else if (this.PageState == MonitoringPage.Summary)
+                    else if (this.PageState == MonitoringPage.SUMMARY)
                     {
                         this.UpdateHDDSummary();
                     }
                     break;
 
                 // Hard drive used space has changed.
-                case UpdateItem.HDDSpace:
-                    if ((this.PageState == MonitoringPage.HDD) ||
-                        (this.PageState == MonitoringPage.Summary))
+                case UpdateItem.HDDSIZE:
+                    if ((this.PageState == MonitoringPage.HARDDRIVE) ||
+                        (this.PageState == MonitoringPage.SUMMARY))
                     {
                         UpdateHDD(currentSelectedHDDIndex);
                         this.UpdateHDDSummary();
@@ -460,14 +460,14 @@ namespace eSettings.Presenter
                     break;
 
                 // Network adapter plug in or plug out.
-                case UpdateItem.NetworkAdapterChange:
+                case UpdateItem.NETWORK:
                     // Update network summary if necessary.
-                    if (this.PageState == MonitoringPage.Summary)
+                    if (this.PageState == MonitoringPage.SUMMARY)
                     {
                         UpdateNetworkSummary();
                     }
                     // Update network page if necessary.
-                    else if (this.PageState == MonitoringPage.Network)
+                    else if (this.PageState == MonitoringPage.NETWORK)
                     {
                         try
                         {
@@ -481,38 +481,38 @@ namespace eSettings.Presenter
                     break;
 
                 // Network traffic changed.
-                case UpdateItem.NetworkTraffic:
-                    if (this.PageState == MonitoringPage.Network)
+                case UpdateItem.NETWORKTHROUGHPUT:
+                    if (this.PageState == MonitoringPage.NETWORK)
                     {
                         UpdateNetworkAdapters();
                     }
                     break;
 
                 // Memory.
-                case UpdateItem.Memory:
-                    if ((this.PageState == MonitoringPage.Summary) ||
-                        this.PageState == MonitoringPage.Memory)
+                case UpdateItem.MEMORY:
+                    if ((this.PageState == MonitoringPage.SUMMARY) ||
+                        this.PageState == MonitoringPage.MEMORY)
                     {
                         UpdateMemory();
                     }
                     break;
 
                 // Sensor has changed.
-                case UpdateItem.Sensor:
+                case UpdateItem.ALLSENSOR:
                     UpdateTemperature();
                     UpdateFanSpeed();
                     break;
 
                 // Power supply has changed.
-                case UpdateItem.PowerSupply:
+                case UpdateItem.VOLTAGESENSOR:
                     break;
 
                 // Battery has changed.
-                case UpdateItem.Battery:
+                case UpdateItem.BATTERY:
                     break;
 
                 // Extensions.
-                case UpdateItem.Extensions:
+                case UpdateItem.EXTENSIONS:
                     break;
 
                 default:
@@ -590,10 +590,10 @@ namespace eSettings.Presenter
                 (!computer.Sensor.IsSupportSensor) ||
                 (computer.Sensor.Temperatures.Count == 0))
             {
-                ThermalUserControl.SetTemperature(ThermalUserCtrl.Target.All,
-                    State.Unknown, Resources.MonitoringStrings.NA);
+                ThermalUserControl.SetTemperature(ThermalUserCtrl.Target.Both,
+                    State.UNKNOWN, Resources.MonitoringStrings.NA);
                 SummaryUserControl.TemperatureSummary =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 return;
             }
@@ -609,7 +609,7 @@ namespace eSettings.Presenter
                 {
                     ThermalUserControl.SetTemperature(
                         ThermalUserCtrl.Target.CPU,
-                        State.Normal,
+                        State.NORMAL,
                         string.Format("{0}{1}",
                         temperature.Degree.ToString(),
                         Resources.MonitoringStrings.C_Only));
@@ -618,7 +618,7 @@ namespace eSettings.Presenter
                 {
                     ThermalUserControl.SetTemperature(
                         ThermalUserCtrl.Target.CPU,
-                        State.Abnormal,
+                        State.ERROR,
                         string.Format("{0}{1}",
                         temperature.Degree.ToString(),
                         Resources.MonitoringStrings.C_Only));
@@ -630,7 +630,7 @@ namespace eSettings.Presenter
             {
                 ThermalUserControl.SetTemperature(
                     ThermalUserCtrl.Target.CPU,
-                    State.Unknown,
+                    State.UNKNOWN,
                     Resources.MonitoringStrings.Unknown);
             }
 
@@ -645,7 +645,7 @@ namespace eSettings.Presenter
                     {
                         ThermalUserControl.SetTemperature(
                             ThermalUserCtrl.Target.System,
-                            State.Normal,
+                            State.NORMAL,
                             string.Format("{0}{1}",
                             temperature.Degree.ToString(),
                             Resources.MonitoringStrings.C_Only)
@@ -655,7 +655,7 @@ namespace eSettings.Presenter
                     {
                         ThermalUserControl.SetTemperature(
                             ThermalUserCtrl.Target.System,
-                            State.Abnormal,
+                            State.ERROR,
                             string.Format("{0}{1}",
                             temperature.Degree.ToString(),
                             Resources.MonitoringStrings.C_Only)
@@ -668,7 +668,7 @@ namespace eSettings.Presenter
                 {
                     ThermalUserControl.SetTemperature(
                         ThermalUserCtrl.Target.System,
-                        State.Unknown,
+                        State.UNKNOWN,
                         Resources.MonitoringStrings.Unknown);
                 }
             }
@@ -681,16 +681,16 @@ namespace eSettings.Presenter
                     Resources.MonitoringStrings.Unknown) > 0)
                 {
                     SummaryUserControl.TemperatureSummary =
-                        State.Unknown;
+                        State.UNKNOWN;
                 }
                 else
                     SummaryUserControl.TemperatureSummary =
-                        State.Normal;
+                        State.NORMAL;
             }
             else
             {
                 SummaryUserControl.TemperatureSummary =
-                    State.Abnormal;
+                    State.ERROR;
             }
         }
 
@@ -764,17 +764,17 @@ namespace eSettings.Presenter
                 LogWrapper.InfoFormat("[Sensor]: Sensor is null, sensor is not supported or tachometers count is 0.");
 
                 ThermalUserControl.CPUFanSpeedState =
-                    State.Unknown;
+                    State.UNKNOWN;
                 ThermalUserControl.CPUFanSpeed =
                     Resources.MonitoringStrings.NA;
 
                 ThermalUserControl.SystemFanSpeedState =
-                    State.Unknown;
+                    State.UNKNOWN;
                 ThermalUserControl.SystemFanSpeed =
                     Resources.MonitoringStrings.NA;
 
                 SummaryUserControl.FanSpeedSummary =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 return;
             }
@@ -791,20 +791,20 @@ namespace eSettings.Presenter
                 computer.Sensor.Tachometers[0], ref fanSpeedString))
             {
                 ThermalUserControl.CPUFanSpeedState =
-                    State.Abnormal;
+                    State.ERROR;
 
                 abnormalSensorCount++;
             }
             else if (fanSpeedString.IndexOf(Resources.MonitoringStrings.NA) >= 0)
             {
                 ThermalUserControl.CPUFanSpeedState =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 abnormalSensorCount++;
             }
             else
             {
-                ThermalUserControl.CPUFanSpeedState = State.Normal;
+                ThermalUserControl.CPUFanSpeedState = State.NORMAL;
             }
 
             ThermalUserControl.CPUFanSpeed = fanSpeedString;
@@ -816,33 +816,33 @@ namespace eSettings.Presenter
                     computer.Sensor.Tachometers[1], ref fanSpeedString))
                 {
                     ThermalUserControl.SystemFanSpeedState =
-                        State.Abnormal;
+                        State.ERROR;
 
                     abnormalSensorCount++;
                 }
                 else if (fanSpeedString.IndexOf(Resources.MonitoringStrings.NA) >= 0)
                 {
                     ThermalUserControl.SystemFanSpeedState =
-                        State.Unknown;
+                        State.UNKNOWN;
 
                     abnormalSensorCount++;
                 }
                 else
                 {
-                    ThermalUserControl.SystemFanSpeedState = State.Normal;
+                    ThermalUserControl.SystemFanSpeedState = State.NORMAL;
                 }
 
                 ThermalUserControl.SystemFanSpeed = fanSpeedString;
             }
             else
             {
-                ThermalUserControl.SystemFanSpeedState = State.Unknown;
+                ThermalUserControl.SystemFanSpeedState = State.UNKNOWN;
                 ThermalUserControl.SystemFanSpeed = Resources.MonitoringStrings.NA;
             }
 
             SummaryUserControl.FanSpeedSummary =
                 (abnormalSensorCount < 2) ?
-                State.Normal : State.Unknown;
+                State.NORMAL : State.UNKNOWN;
         }
 
         /// <summary>
@@ -857,15 +857,15 @@ namespace eSettings.Presenter
                 VoltageUserControl.PowerVoltage =
                     Resources.MonitoringStrings.NA;
                 VoltageUserControl.PowerVoltageState =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 VoltageUserControl.SystemVoltage =
                     Resources.MonitoringStrings.NA;
                 VoltageUserControl.SystemVoltageState =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 SummaryUserControl.PowerSupplySummary =
-                    State.Unknown;
+                    State.UNKNOWN;
 
                 return;
             }
@@ -890,13 +890,13 @@ namespace eSettings.Presenter
                     centerVoltageValue * (1 + voltageRangePercent))
                 {
                     VoltageUserControl.PowerVoltageState =
-                        State.Abnormal;
+                        State.ERROR;
                     abnormalSensorCount++;
                 }
                 else
                 {
                     VoltageUserControl.PowerVoltageState =
-                        State.Normal;
+                        State.NORMAL;
                 }
             }
             else
@@ -904,7 +904,7 @@ namespace eSettings.Presenter
                 VoltageUserControl.PowerVoltage =
                     Resources.MonitoringStrings.NA;
                 VoltageUserControl.PowerVoltageState =
-                    State.Unknown;
+                    State.UNKNOWN;
             }
 
             if (voltageCount > this.systemVoltageIndex)
@@ -921,13 +921,13 @@ namespace eSettings.Presenter
                         centerVoltageValue * (1 + voltageRangePercent))
                     {
                         VoltageUserControl.SystemVoltageState =
-                            State.Abnormal;
+                            State.ERROR;
                         abnormalSensorCount++;
                     }
                     else
                     {
                         VoltageUserControl.SystemVoltageState =
-                            State.Normal;
+                            State.NORMAL;
                     }
                 }
                 else
@@ -941,25 +941,25 @@ namespace eSettings.Presenter
                 VoltageUserControl.SystemVoltage =
                     Resources.MonitoringStrings.NA;
                 VoltageUserControl.SystemVoltageState =
-                    State.Unknown;
+                    State.UNKNOWN;
             }
 
             if (abnormalSensorCount == 0)
             {
-                if (VoltageUserControl.PowerVoltageState == State.Unknown &&
-                    VoltageUserControl.SystemVoltageState == State.Unknown)
+                if (VoltageUserControl.PowerVoltageState == State.UNKNOWN &&
+                    VoltageUserControl.SystemVoltageState == State.UNKNOWN)
                 {
                     SummaryUserControl.PowerSupplySummary =
-                        State.Unknown;
+                        State.UNKNOWN;
                 }
                 else
                     SummaryUserControl.PowerSupplySummary =
-                        State.Normal;
+                        State.NORMAL;
             }
             else
             {
                 SummaryUserControl.PowerSupplySummary =
-                    State.Abnormal;
+                    State.ERROR;
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace eSettings.Presenter
                                 selectedNetworkAdapter.ReceivedBytesPerSecond / 1000f);
 
                             NetworkUserControl.NetworkConnectionState =
-                                State.Normal;
+                                State.NORMAL;
                         }
                         else
                         {
@@ -1015,7 +1015,7 @@ namespace eSettings.Presenter
                                 Resources.MonitoringStrings.NA;
 
                             NetworkUserControl.NetworkConnectionState =
-                                State.Abnormal;
+                                State.ERROR;
                         }
 
                         NetworkUserControl.CurrentBandwidth =
@@ -1035,7 +1035,7 @@ namespace eSettings.Presenter
                             Resources.MonitoringStrings.NA;
 
                         NetworkUserControl.NetworkConnectionState =
-                            State.Abnormal;
+                            State.ERROR;
 
                         NetworkUserControl.CurrentBandwidth =
                             Resources.MonitoringStrings.NA;
@@ -1068,7 +1068,7 @@ namespace eSettings.Presenter
             }
 
             SummaryUserControl.NetworkSummary =
-                (connected) ? State.Normal : State.Abnormal;
+                (connected) ? State.NORMAL : State.ERROR;
         }
 
         /// <summary>
@@ -1096,7 +1096,7 @@ namespace eSettings.Presenter
                     (float)memory.TotalMemorySize;
 
                 SummaryUserControl.MemoryUsageSummary =
-                    (fMemoryMissingFactor < 0.1) ? State.Abnormal : State.Normal;
+                    (fMemoryMissingFactor < 0.1) ? State.ERROR : State.NORMAL;
             }
         }
 
@@ -1224,7 +1224,7 @@ namespace eSettings.Presenter
                         }
                     }
                 }
-                SummaryUserControl.HDDSummary = (noOfAbnormalHDDs > 0) ? State.Abnormal : State.Normal;
+                SummaryUserControl.HDDSummary = (noOfAbnormalHDDs > 0) ? State.ERROR : State.NORMAL;
             }
             catch (Exception ex)
             {
@@ -1252,17 +1252,17 @@ namespace eSettings.Presenter
             if (page != this.PageState)
             {
                 // NOTE: Save threshold if page is thermal.
-                if (this.PageState == MonitoringPage.Thermal)
+                if (this.PageState == MonitoringPage.THERMAL)
                 {
                     this.SaveTemperatureThresholdValues();
                 }
 
-                monitoringView.SetPageState(this.PageState, SelectedState.Transition);
+                monitoringView.SetPageState(this.PageState, SelectedState.Unselected);
 
                 this.HidePage(this.PageState);
 
                 //  Enable Memory Usage monitor only for Summary and Memory pages to save System resource usage.
-                if (page == MonitoringPage.Summary || page == MonitoringPage.Memory)
+                if (page == MonitoringPage.SUMMARY || page == MonitoringPage.MEMORY)
                 {
                     computer.Memory.EnableMemoryUsageMonitor = true;
                 }
@@ -1273,23 +1273,23 @@ namespace eSettings.Presenter
 
                 switch (page)
                 {
-                    case MonitoringPage.Summary:
+                    case MonitoringPage.SUMMARY:
                         monitoringView.LoadPanelPage(SummaryUserControl);
                         GetSummaryInfo();
                         break;
-                    case MonitoringPage.Thermal:
+                    case MonitoringPage.THERMAL:
                         monitoringView.LoadPanelPage(ThermalUserControl);
                         GetThermalInfo();
                         break;
-                    case MonitoringPage.Network:
+                    case MonitoringPage.NETWORK:
                         monitoringView.LoadPanelPage(NetworkUserControl);
                         GetNetworkInfo();
                         break;
-                    case MonitoringPage.Memory:
+                    case MonitoringPage.MEMORY:
                         monitoringView.LoadPanelPage(MemoryUserControl);
                         GetMemoryInfo();
                         break;
-                    case MonitoringPage.HDD:
+                    case MonitoringPage.HARDDRIVE:
                         monitoringView.LoadPanelPage(HddUserControl);
                         GetHardDriveInfo();
                         break;
@@ -1301,7 +1301,7 @@ namespace eSettings.Presenter
 
                 PageState = page;
 
-                monitoringView.SetPageState(this.PageState, SelectedState.Normal);
+                monitoringView.SetPageState(this.PageState, SelectedState.Selected);
             }
         }
 
@@ -1313,7 +1313,7 @@ namespace eSettings.Presenter
         {
             switch (page)
             {
-                case MonitoringPage.Summary:
+                case MonitoringPage.SUMMARY:
                     // NOTE: Introduced by update event.
                     if ((summaryUserControl != null) &&
                         (summaryUserControl.Visible))
@@ -1322,7 +1322,7 @@ namespace eSettings.Presenter
                     }
 
                     break;
-                case MonitoringPage.Thermal:
+                case MonitoringPage.THERMAL:
                     // NOTE: Introduced by update event.
                     if ((thermalUserControl != null) &&
                         (thermalUserControl.Visible))
@@ -1331,7 +1331,7 @@ namespace eSettings.Presenter
                     }
 
                     break;
-                case MonitoringPage.Network:
+                case MonitoringPage.NETWORK:
                     // NOTE: Introduced by update event.
                     if ((networkUserControl != null) &&
                         networkUserControl.Visible)
@@ -1340,7 +1340,7 @@ namespace eSettings.Presenter
                     }
 
                     break;
-                case MonitoringPage.Memory:
+                case MonitoringPage.MEMORY:
                     // NOTE: Introduced by update event.
                     if ((memoryUserControl != null) &&
                         memoryUserControl.Visible)
@@ -1349,7 +1349,7 @@ namespace eSettings.Presenter
                     }
 
                     break;
-                case MonitoringPage.HDD:
+                case MonitoringPage.HARDDRIVE:
                     // NOTE: Introduced by update event.
                     if ((hddUserControl != null) &&
                         hddUserControl.Visible)

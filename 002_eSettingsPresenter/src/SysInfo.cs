@@ -530,143 +530,143 @@ namespace eSettings.Presenter
 
                 switch (args.UpdateItem)
                 {
-                    case UpdateItem.RemoteComputerReady:
+                    case UpdateItem.COMPUTER:
                         DoInitialization();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
-                        else if (PageState == SysInfoPage.Processor)
+                        else if (PageState == SysInfoPage.PROCESSOR)
                         {
                             LoadProcessorPage();
                         }
-                        else if (PageState == SysInfoPage.Memory)
+                        else if (PageState == SysInfoPage.MEMORY)
                         {
                             LoadMemoryPage();
                         }
-                        else if (PageState == SysInfoPage.Multimedia)
+                        else if (PageState == SysInfoPage.MULTIMEDIA)
                         {
                             LoadMultimediaPage();
                         }
-                        else if (PageState == SysInfoPage.Network)
+                        else if (PageState == SysInfoPage.NETWORK)
                         {
                             LoadNetworkPage();
                         }
                         break;
-                    case UpdateItem.AudioChanges:
+                    case UpdateItem.AUDIO:
                         GetAudioInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
-                        else if (PageState == SysInfoPage.Multimedia)
+                        else if (PageState == SysInfoPage.MULTIMEDIA)
                         {
                             LoadMultimediaPage();
                         }
                         break;
-                    case UpdateItem.VideoChanges:
+                    case UpdateItem.VIDEO:
                         GetVideoInfo();
-                        if (PageState == SysInfoPage.Multimedia)
+                        if (PageState == SysInfoPage.MULTIMEDIA)
                         {
                             LoadMultimediaPage();
                         }
-                        else if (PageState == SysInfoPage.Summary)
+                        else if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.OSInfoChanges:
+                    case UpdateItem.OS:
                         GetMiscInfo();                       
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.HDDHealthChanges:
+                    case UpdateItem.HDD:
                         GetHDDInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.ODDChanges:
+                    case UpdateItem.ODD:
                         GetODDInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.COMPortChanges:
+                    case UpdateItem.SERAIL:
                         GetPortsInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.InfraredChanges:
+                    case UpdateItem.INFRARED:
                         GetPortsInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.ParallelPortChanges:
+                    case UpdateItem.PARALLEL:
                         GetPortsInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.BluetoothChanges:
+                    case UpdateItem.BLUETOOTH:
                         GetBluetoothInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.CPUClockChanges:
+                    case UpdateItem.PROCESSOR:
                         GetProcessorInfo();
-                        if (PageState == SysInfoPage.Summary)
+                        if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
-                        else if (PageState == SysInfoPage.Processor)
+                        else if (PageState == SysInfoPage.PROCESSOR)
                         {
                             LoadProcessorPage();
                         }
                         break;
-                    case UpdateItem.WebCamChanges:
+                    case UpdateItem.WEBCAM:
                         GetWebCamInfo();
-                        if (PageState == SysInfoPage.Multimedia)
+                        if (PageState == SysInfoPage.MULTIMEDIA)
                         {
                             LoadMultimediaPage();
                         }
                         break;
-                    case UpdateItem.Win32NetworkAdapter:
+                    case UpdateItem.NETWORK:
                         GetNetworkInfo();
                         computer.Bluetooth.RefreshBluetoothInfo();
-                        if (PageState == SysInfoPage.Network)
+                        if (PageState == SysInfoPage.NETWORK)
                         {
                             LoadNetworkPage();
                         }
-                        else if (PageState == SysInfoPage.Summary)
+                        else if (PageState == SysInfoPage.SUMMARY)
                         {
                             Console.WriteLine("WIn32_NetworkAdapter changes. Refresh BluetoothInfo.");
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.EthernetChanges:
+                    case UpdateItem.MODEM:
                         GetNetworkInfo();
-                        if (PageState == SysInfoPage.Network)
+                        if (PageState == SysInfoPage.NETWORK)
                         {
                             LoadNetworkPage();
                         }
-                        else if (PageState == SysInfoPage.Summary)
+                        else if (PageState == SysInfoPage.SUMMARY)
                         {
                             LoadSummaryPage();
                         }
                         break;
-                    case UpdateItem.AssetTagChanges:
+                    case UpdateItem.ASSETTAG:
                         if (eSettings.Library.Helper.isNB)
                         {
                             if (computer.BIOS.AssetTag != null)
@@ -766,23 +766,23 @@ namespace eSettings.Presenter
                 enterPageMutex.WaitOne();
 
                 sysInfoView.ClearItems();               
-                sysInfoView.SetPageState(PageState, SelectedState.Transition);
+                sysInfoView.SetPageState(PageState, SelectedState.Unselected);
 
                 switch (page)
                 {
-                    case SysInfoPage.Summary:
+                    case SysInfoPage.SUMMARY:
                         LoadSummaryPage();
                         break;
-                    case SysInfoPage.Processor:
+                    case SysInfoPage.PROCESSOR:
                         LoadProcessorPage();
                         break;
-                    case SysInfoPage.Memory:
+                    case SysInfoPage.MEMORY:
                         LoadMemoryPage();
                         break;
-                    case SysInfoPage.Multimedia:
+                    case SysInfoPage.MULTIMEDIA:
                         LoadMultimediaPage();
                         break;
-                    case SysInfoPage.Network:
+                    case SysInfoPage.NETWORK:
                         LoadNetworkPage();
                         break;
                     default:
@@ -799,7 +799,7 @@ namespace eSettings.Presenter
         private void LoadRefreshingPage(string infoMessage)
         {
             Collection<ListViewItem> items = new Collection<ListViewItem>();
-            items.Add(sysInfoView.GetItem(infoMessage, ItemType.Strong));
+            items.Add(sysInfoView.GetItem(infoMessage, ItemType.Category));
             sysInfoView.ClearItems();
             sysInfoView.AddItems(items);
         }
@@ -809,34 +809,34 @@ namespace eSettings.Presenter
             if (Initialized)
             {
                 Collection<ListViewItem> items = new Collection<ListViewItem>();
-                items.Add(sysInfoView.GetItem(SysInfoStrings.ProductName, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.ProductName, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MotherboardInfo.Model), ItemType.Value));
-                items.Add(sysInfoView.GetItem(SysInfoStrings.OperatingSystem, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.OperatingSystem, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MiscInfo.OSName), ItemType.Value));
 
                 if (!eSettings.Library.Helper.isNB)
                 {
                     if (computer.BIOS.ChipsetName != null)
                     {
-                        items.Add(sysInfoView.GetItem(SysInfoStrings.Chipset, ItemType.Strong));
+                        items.Add(sysInfoView.GetItem(SysInfoStrings.Chipset, ItemType.Category));
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, computer.BIOS.ChipsetName), ItemType.Value));
                     }
                     else
                     {
                         if (MiscInfo.Chipset != null && MiscInfo.Chipset != "Unknown")
                         {
-                            items.Add(sysInfoView.GetItem(SysInfoStrings.Chipset, ItemType.Strong));
+                            items.Add(sysInfoView.GetItem(SysInfoStrings.Chipset, ItemType.Category));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MiscInfo.Chipset), ItemType.Value));
                         }
                     }
                 }
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Processor, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Processor, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, ProcessorInfo.CPUName), ItemType.Value));
-                items.Add(sysInfoView.GetItem(SysInfoStrings.SystemMemory, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.SystemMemory, ItemType.Category));
                 items.Add(sysInfoView.GetItem(
                     String.Format("{0}{1}", itemIndentation, MemoryInfo.CurrentInstalledMemorySize), ItemType.Value));
-                items.Add(sysInfoView.GetItem(SysInfoStrings.HardDrive, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.HardDrive, ItemType.Category));
                 if (MiscInfo.HDD == null || (MiscInfo.HDD != null && MiscInfo.HDD.Count == 0))
                 {
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
@@ -850,7 +850,7 @@ namespace eSettings.Presenter
                             itemIndentation, MiscInfo.HDD[i]), ItemType.Value));
                     }
                 }
-                items.Add(sysInfoView.GetItem(SysInfoStrings.CDDVD, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.CDDVD, ItemType.Category));
                 if (MiscInfo.ODD == null || (MiscInfo.ODD != null && MiscInfo.ODD.Count == 0))
                 {
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
@@ -865,7 +865,7 @@ namespace eSettings.Presenter
                     }
                 }
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Video, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Video, ItemType.Category));
                 if (VideoInfo.Count > 0)
                 {
                     foreach (VideoInfo device in VideoInfo)
@@ -876,7 +876,7 @@ namespace eSettings.Presenter
 
                     if (!eSettings.Library.Helper.isNB && (this.VideoInfo[0].TotalAvailGraphicMemory != "0 Bytes"))
                     {
-                        items.Add(sysInfoView.GetItem(SysInfoStrings.VRamTAG, ItemType.Strong));
+                        items.Add(sysInfoView.GetItem(SysInfoStrings.VRamTAG, ItemType.Category));
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, this.VideoInfo[0].TotalAvailGraphicMemory), ItemType.Value));
                     }
                 }
@@ -886,7 +886,7 @@ namespace eSettings.Presenter
                         itemIndentation, SysInfoStrings.None), ItemType.Value));
                 }
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Audio, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Audio, ItemType.Category));
                 if (AudioInfo.Count > 0)
                 {
                     foreach (AudioInfo device in AudioInfo)
@@ -901,7 +901,7 @@ namespace eSettings.Presenter
                         itemIndentation, SysInfoStrings.None), ItemType.Value));
                 }
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Network, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Network, ItemType.Category));
                 if (NetworkInfo.Count > 0)
                 {
                     foreach (NetworkInfo device in NetworkInfo)
@@ -918,7 +918,7 @@ namespace eSettings.Presenter
 
                 if (MiscInfo.Bluetooth.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.Bluetooth, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.Bluetooth, ItemType.Category));
                     foreach (string device in MiscInfo.Bluetooth)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, device), ItemType.Value));
@@ -928,37 +928,37 @@ namespace eSettings.Presenter
                 GetPortsInfo();
                 if (computer.SerialPort.PortDevices.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.SerialPort, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.SerialPort, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MiscInfo.SerialPortStatus), ItemType.Value));
                 }
                 if (computer.IRPort.PortDevices.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.Infrared, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.Infrared, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MiscInfo.IRPortStatus), ItemType.Value));
                 }
                 if (computer.ParallelPort.PortDevices.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.ParallelPort, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.ParallelPort, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MiscInfo.ParallelPortStatus), ItemType.Value));
                 }
-                items.Add(sysInfoView.GetItem(SysInfoStrings.UUID, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.UUID, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, BIOSInfo.UUID), ItemType.Value));
-                items.Add(sysInfoView.GetItem(SysInfoStrings.SerialNumber, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.SerialNumber, ItemType.Category));
                 items.Add(sysInfoView.GetItem(
                     String.Format("{0}{1}", itemIndentation, MotherboardInfo.SerialNumber), ItemType.Value));
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.BIOSVersion, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.BIOSVersion, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, BIOSInfo.BIOSVersion), ItemType.Value));
 
                 if (!eSettings.Library.Helper.isNB)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.BIOSReleaseDate, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.BIOSReleaseDate, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, BIOSInfo.BIOSReleaseDate), ItemType.Value));
                 }
 
                 if (BatteryInfo.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.Battery, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.Battery, ItemType.Category));
                     foreach (BatteryInfo device in BatteryInfo)
                     {
                         if (device.Chemistry.ToLower() == "lion")
@@ -987,19 +987,19 @@ namespace eSettings.Presenter
             if (Initialized)
             {
                 Collection<ListViewItem> items = new Collection<ListViewItem>();
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Processor, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Processor, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, ProcessorInfo.CPUName), ItemType.Value));
-                if (eSettings.Library.Helper.isNB && ProcessorInfo.CPUVendor == CPUVendor.Intel)
+                if (eSettings.Library.Helper.isNB && ProcessorInfo.CPUVendor == CPUVendor.INTEL)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.FSB, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.FSB, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, ProcessorInfo.BusSpeed), ItemType.Value));
                 }
-                items.Add(sysInfoView.GetItem(SysInfoStrings.Cores, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.Cores, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, ProcessorInfo.PhysicalCore.ToString()), ItemType.Value));
 
                 if (ProcessorInfo.L1DataCache != null)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.L1Cache, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.L1Cache, ItemType.Category));
                     if (ProcessorInfo.PhysicalCore > 1)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1} {2} x {3}",
@@ -1025,7 +1025,7 @@ namespace eSettings.Presenter
                 }
                 else if (ProcessorInfo.L1InstructionCache != null)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.L1Cache, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.L1Cache, ItemType.Category));
                     if (ProcessorInfo.PhysicalCore > 1)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1} {2} x {3}",
@@ -1040,7 +1040,7 @@ namespace eSettings.Presenter
 
                 if (ProcessorInfo.L2Cache != null)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.L2Cache, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.L2Cache, ItemType.Category));
                     if (ProcessorInfo.PhysicalCore > 1 && ProcessorInfo.CPUVendor == CPUVendor.AMD)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1} x {2}",
@@ -1055,7 +1055,7 @@ namespace eSettings.Presenter
 
                 if (ProcessorInfo.L3Cache != null)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.L3Cache, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.L3Cache, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                         itemIndentation, ProcessorInfo.L3Cache), ItemType.Value));
                 }
@@ -1078,21 +1078,21 @@ namespace eSettings.Presenter
             if (Initialized)
             {
                 Collection<ListViewItem> items = new Collection<ListViewItem>();
-                items.Add(sysInfoView.GetItem(SysInfoStrings.CurremtMemorySize, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.CurremtMemorySize, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MemoryInfo.CurrentInstalledMemorySize), ItemType.Value));
 
                 if (!eSettings.Library.Helper.isNB)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.SupportedMaxMemorySize, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.SupportedMaxMemorySize, ItemType.Category));
                     items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MemoryInfo.SupportedMaxMemorySize), ItemType.Value));
                 }
 
-                items.Add(sysInfoView.GetItem(SysInfoStrings.MemoryType, ItemType.Strong));
+                items.Add(sysInfoView.GetItem(SysInfoStrings.MemoryType, ItemType.Category));
                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MemoryInfo.MemoryType), ItemType.Value));
 
                 for (int i = 0; i < MemoryInfo.SlotInstalledSize.Count; ++i)
                 {
-                    items.Add(sysInfoView.GetItem(String.Format(SysInfoStrings.SlotInstalledSize, i + 1), ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(String.Format(SysInfoStrings.SlotInstalledSize, i + 1), ItemType.Category));
                     if (MemoryInfo.SlotInstalledSize[i] != "0 Bytes")
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}", itemIndentation, MemoryInfo.SlotInstalledSize[i]), ItemType.Value));
@@ -1122,19 +1122,19 @@ namespace eSettings.Presenter
                 Collection<ListViewItem> items = new Collection<ListViewItem>();
                 if (VideoInfo.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.VideoDevice, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.VideoDevice, ItemType.Category));
 
                     foreach (VideoInfo device in VideoInfo)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                            itemIndentation, SysInfoStrings.DeviceName), ItemType.Weak));
+                            itemIndentation, SysInfoStrings.DeviceName), ItemType.SubTitle));
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                             itemIndentation, device.DeviceName), ItemType.Value));
 
                         if (device.TotalAvailGraphicMemory != "0 Bytes")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.VRamTAG), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.VRamTAG), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.TotalAvailGraphicMemory), ItemType.Value));
                         }
@@ -1142,7 +1142,7 @@ namespace eSettings.Presenter
                         if (device.DedicatedVideoMemory != "0 MB")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.VRamDV), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.VRamDV), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.DedicatedVideoMemory), ItemType.Value));
                         }
@@ -1150,7 +1150,7 @@ namespace eSettings.Presenter
                         if (device.SystemVideoMemory != "0 MB")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.VRamSV), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.VRamSV), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.SystemVideoMemory), ItemType.Value));
                         }
@@ -1160,21 +1160,21 @@ namespace eSettings.Presenter
                             if (device.SharedSystemMemory != "0 MB")
                             {
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                    itemIndentation, SysInfoStrings.VRamSS), ItemType.Weak));
+                                    itemIndentation, SysInfoStrings.VRamSS), ItemType.SubTitle));
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                     itemIndentation, device.SharedSystemMemory), ItemType.Value));
                             }
                             if (device.Resolution != "0 x 0")
                             {
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                    itemIndentation, SysInfoStrings.ScreenResolution), ItemType.Weak));
+                                    itemIndentation, SysInfoStrings.ScreenResolution), ItemType.SubTitle));
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                     itemIndentation, device.Resolution), ItemType.Value));
                             }
                             if (device.ColorDepth != "0 bit")
                             {
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                    itemIndentation, SysInfoStrings.ColorQuality), ItemType.Weak));
+                                    itemIndentation, SysInfoStrings.ColorQuality), ItemType.SubTitle));
                                 items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                     itemIndentation, device.ColorDepth), ItemType.Value));
                             }
@@ -1184,7 +1184,7 @@ namespace eSettings.Presenter
 
                 if (AudioInfo.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.AudioDevice, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.AudioDevice, ItemType.Category));
                     foreach (AudioInfo device in AudioInfo)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
@@ -1194,18 +1194,18 @@ namespace eSettings.Presenter
 
                 if (WebCamInfo.Count > 0)
                 {
-                    items.Add(sysInfoView.GetItem(SysInfoStrings.WebCamDevice, ItemType.Strong));
+                    items.Add(sysInfoView.GetItem(SysInfoStrings.WebCamDevice, ItemType.Category));
                     foreach (WebCamInfo device in WebCamInfo)
                     {
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                            itemIndentation, SysInfoStrings.DeviceName), ItemType.Weak));
+                            itemIndentation, SysInfoStrings.DeviceName), ItemType.SubTitle));
                         items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                             itemIndentation, device.DeviceName), ItemType.Value));
 
                         if (device.DriverVersion != null && device.DriverVersion != "")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.DriverVersion), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.DriverVersion), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.DriverVersion), ItemType.Value));
                         }
@@ -1233,12 +1233,12 @@ namespace eSettings.Presenter
                     Collection<ListViewItem> items = new Collection<ListViewItem>();
                     foreach (NetworkInfo device in NetworkInfo)
                     {
-                        items.Add(sysInfoView.GetItem(device.DeviceName, ItemType.Strong));
+                        items.Add(sysInfoView.GetItem(device.DeviceName, ItemType.Category));
 
                         if (device.DriverVersion != null && device.DriverVersion != "")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.DriverVersion), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.DriverVersion), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.DriverVersion), ItemType.Value));
                         }
@@ -1246,7 +1246,7 @@ namespace eSettings.Presenter
                         if (device.MacAddress != null && device.MacAddress != "")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.MACAddress), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.MACAddress), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.MacAddress), ItemType.Value));
                         }
@@ -1254,7 +1254,7 @@ namespace eSettings.Presenter
                         if (eSettings.Library.Helper.isNB && device.FirewareVersion != null && device.FirewareVersion != "")
                         {
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
-                                itemIndentation, SysInfoStrings.FirmwareVersion), ItemType.Weak));
+                                itemIndentation, SysInfoStrings.FirmwareVersion), ItemType.SubTitle));
                             items.Add(sysInfoView.GetItem(String.Format("{0}{1}",
                                 itemIndentation, device.FirewareVersion), ItemType.Value));
                         }
@@ -1281,13 +1281,13 @@ namespace eSettings.Presenter
                 foreach (AdditionalInfoItem item in additionalInfo.Items[pageid])
                 {
 
-                    if (item.Type == ItemType.Weak)
+                    if (item.Type == ItemType.SubTitle)
                     {
-                        items.Add(sysInfoView.GetItem(String.Format("   {0}", item.Item), ItemType.Weak));
+                        items.Add(sysInfoView.GetItem(String.Format("   {0}", item.Item), ItemType.SubTitle));
                     }
                     else
                     {
-                        items.Add(sysInfoView.GetItem(item.Item, ItemType.Strong));
+                        items.Add(sysInfoView.GetItem(item.Item, ItemType.Category));
                     }
                     if (item.Value != "")
                     {

@@ -99,17 +99,17 @@ namespace eSettings.Presenter
 
             if (totalSize != 0)
             {
-                totalAvailGraphicMemory = String.Format("{0:0.} {1}", totalSize, SizeEnum.MegaBytes);
+                totalAvailGraphicMemory = String.Format("{0:0.} {1}", totalSize, SizeEnum.MB);
             }
             else
             {
-                totalAvailGraphicMemory = FormattedString.SizeString(video.MemorySize, SizeEnum.MegaBytes);
+                totalAvailGraphicMemory = FormattedString.SizeString(video.MemorySize, SizeEnum.MB);
             }
 
             // The rest memory size info is shown with integer MB.
-            dedicatedVideoMemory = String.Format("{0:0.} {1}", dvMemorySize, SizeEnum.MegaBytes);
-            sharedSystemMemory = String.Format("{0:0.} {1}", ssMemorySize, SizeEnum.MegaBytes);
-            systemVideoMemory = String.Format("{0:0.} {1}", dsMemorySize, SizeEnum.MegaBytes);
+            dedicatedVideoMemory = String.Format("{0:0.} {1}", dvMemorySize, SizeEnum.MB);
+            sharedSystemMemory = String.Format("{0:0.} {1}", ssMemorySize, SizeEnum.MB);
+            systemVideoMemory = String.Format("{0:0.} {1}", dsMemorySize, SizeEnum.MB);
         }
 
         private long RoundToMultipleOf(long size, long multiple)

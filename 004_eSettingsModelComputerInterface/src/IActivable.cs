@@ -34,7 +34,13 @@ namespace eSettings.Model.ComputerInterface
 		BIOSPASSWORD,				//2004.05.01
 		BOOTOPTIONS,				//2004.05.01
 		FASTBOOT,					//2004.05.01
-		ASSETTAG					//2004.05.01
+		ASSETTAG,					//2004.05.01
+		PACKETCOUNT ,
+		CPUTDC ,
+		CPUTJMAX ,
+		CPUTTDP ,
+		BATTERY ,
+		EXTENSIONS
 	}
 	
 	/// <summary>

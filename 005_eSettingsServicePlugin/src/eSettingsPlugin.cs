@@ -1,5 +1,9 @@
 using System.ServiceProcess;
+using System.Collections;
 using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Runtime.Serialization.Formatters;
 using Framework.PluginInterface;
 using eSettings.Logger;
 using eSettings.Model.Computer;
@@ -39,7 +43,13 @@ namespace eSettings.ServicePlugin
 			if( computer == null ) 
 			{
 				computer = new Computer();
-				RemotingServices.Marshal( computer, "eSettingsComputerObject", typeof(IComputer));
+				// The UI plug-in asks for ipc://eSettings/ComputerObj and passes its OnUpdateEvent callbacks by reference.
+				IDictionary props = new Hashtable();
+				props["portName"] = "eSettings";
+				BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
+				serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
+				ChannelServices.RegisterChannel(new IpcChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider), false);
+				RemotingServices.Marshal( computer, "ComputerObj", typeof(IComputer));
 				ready = computer.Ready;
 			}
 		}
@@ -62,6 +72,7 @@ namespace eSettings.ServicePlugin
 		{
 			get 
 			{
+				ready = computer.Ready;
 				return ready;
 			}
 		}

@@ -15,12 +15,13 @@ namespace eSettings.Plugin
     using System.Runtime.CompilerServices;
     using System.Security.Principal;
     using System.Collections.Specialized;
-    using eSettings.Model.ComputerInterfaces;
+    using eSettings.Model.ComputerInterface;
     using eSettings.Presenter;
     using eSettings.View;
     using log4net;
     using log4net.Config;
     using Alririo.Empowering.Framework;
+    using UpdateEventArgs = Alririo.Empowering.Framework.UpdateEventArgs;
     using Alririo.Empowering.Framework.Interface;
     using Alririo.Empowering.Windows.Forms;
     using eSettings.Plugin.Resources;
@@ -115,7 +116,7 @@ namespace eSettings.Plugin
             serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
             BinaryClientFormatterSinkProvider clientProvider = new BinaryClientFormatterSinkProvider();
             ipcCh = new System.Runtime.Remoting.Channels.Ipc.IpcChannel(props, clientProvider, serverProvider);
-            ChannelServices.RegisterChannel(ipcCh, true);
+            ChannelServices.RegisterChannel(ipcCh, false);
             if (isInfoEnabled) { logger.InfoFormat("IPC channel setup end at {0}.", DateTime.Now); }
             try
             {
@@ -207,8 +208,8 @@ namespace eSettings.Plugin
                 logger.InfoFormat("[eSettings Plugin] Service Ready and connected at {0}", DateTime.Now);
             }
             logger.Info("Going to initialize");
-            computer.Initialize();
-            logger.InfoFormat("Computer object is initialized? {0}", computer.Initialized);
+            computer.InitComputer();
+            logger.InfoFormat("Computer object is initialized? {0}", computer.Ready);
         }
         /// <summary>
         /// Change te bootup time to string.
@@ -226,7 +227,7 @@ namespace eSettings.Plugin
                     if (isInfoEnabled) { logger.InfoFormat("eSettings Service Status is : {0}", eSettingsService.Status); }
                     if (eSettingsService.Status.Equals(ServiceControllerStatus.Running))
                     {
-                        if (computer.Initialized)
+                        if (computer.Ready)
                         {
                             if (isInfoEnabled) { logger.Info("Computer object was initialized."); }
                             //Get boot time

@@ -94,7 +94,7 @@ namespace eSettings.Model.Computer.Component
 
             if (this.notification != null)
             {
-                this.notification(this, new UpdateEventArgs(UpdateItem.Audios));
+                this.notification(this, new UpdateEventArgs(UpdateItem.AUDIO));
             }
         }
 
@@ -170,7 +170,7 @@ namespace eSettings.Model.Computer.Component
             this.QueryAudioDevice(false);
             if (this.notification != null)
             {
-                this.notification(this, new UpdateEventArgs(UpdateItem.Audios));
+                this.notification(this, new UpdateEventArgs(UpdateItem.AUDIO));
             }
         }
 

@@ -9,10 +9,7 @@ using Framework.Service.Utility;
 using Framework.Library.Enum;
 
 using eSettings.Model.Library;
-using eSettings.Model.Library.ServicesInfo;
-using eSettings.Model.Library.ModelComponent;
 using eSettings.Model.Computer.Component.SMBIOS;
-using eSettings.Model.Computer.Exception;
 using eSettings.Model.Computer.Enumerator;
 using eSettings.Model.ComputerInterface;
 using eSettings.Model.ComputerInterface.Component;
@@ -93,7 +90,7 @@ namespace eSettings.Model.Computer.Component
 
         public bool IsSupportINT15
         {
-            get { return ServicesInfo.INT15.Present & ServicesInfo.INT15.Active; }
+            get { return ServicesInfo.ETService.Present & ServicesInfo.ETService.Active; }
         }
 
         public bool FastBoot
@@ -109,7 +106,7 @@ namespace eSettings.Model.Computer.Component
                     if (OnChangeNotification != null)
                     {
                         LogWrapper.DebugFormat("[BIOS]: fast boot changed notification");
-                        OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BiosFastBoot));
+                        OnChangeNotification(this, new UpdateEventArgs(UpdateItem.FASTBOOT));
                     }
                 }
                 else
@@ -134,7 +131,7 @@ namespace eSettings.Model.Computer.Component
                         if (OnChangeNotification != null)
                         {
                             LogWrapper.DebugFormat("[BIOS]: Send asset tag changed notification");
-                            OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BiosAssetTag));
+                            OnChangeNotification(this, new UpdateEventArgs(UpdateItem.ASSETTAG));
                         }
                     }
                     else
@@ -181,7 +178,7 @@ namespace eSettings.Model.Computer.Component
             if (re && this.OnChangeNotification != null)
             {
                 LogWrapper.DebugFormat("[BIOS]: Send supervisor password changed notification");
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BiosPassword));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BIOSPASSWORD));
             }
 
             return re;
@@ -223,7 +220,7 @@ namespace eSettings.Model.Computer.Component
             if (re && this.OnChangeNotification != null)
             {
                 LogWrapper.DebugFormat("[BIOS]: Send user password changed notification");
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BiosPassword));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BIOSPASSWORD));
             }
 
             return re ;
@@ -262,7 +259,7 @@ namespace eSettings.Model.Computer.Component
                         if (OnChangeNotification != null)
                         {
                             LogWrapper.DebugFormat("[BIOS]: Send boot sequence changed notification");
-                            OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BiosBootSequence));
+                            OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BOOTOPTIONS));
                         }
                     }
                     else

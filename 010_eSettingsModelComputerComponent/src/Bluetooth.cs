@@ -96,7 +96,7 @@ namespace eSettings.Model.Computer.Component
                 if (OnChangeNotification != null)
                 {
                     LogWrapper.DebugFormat("[BLUETOOTH]: Send bluetooth change notification from RefreshBluetoothInfo method.");
-                    OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BluetoothUpdate));
+                    OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BLUETOOTH));
                 }
             }
         }
@@ -196,7 +196,7 @@ namespace eSettings.Model.Computer.Component
                     if (OnChangeNotification != null)
                     {
                         LogWrapper.Debug("[BLUETOOTH]: Send bluetooth change notification");
-                        OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BluetoothUpdate));
+                        OnChangeNotification(this, new UpdateEventArgs(UpdateItem.BLUETOOTH));
                     }
                 }
             }

@@ -174,7 +174,7 @@ namespace eSettings.Model.Computer.Component
 
             if (OnChangeNotificationHandler != null)
             {
-                OnChangeNotificationHandler(this, new UpdateEventArgs(UpdateItem.IRPort));
+                OnChangeNotificationHandler(this, new UpdateEventArgs(UpdateItem.INFRARED));
             }
         }
     }

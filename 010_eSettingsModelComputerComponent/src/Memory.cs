@@ -12,16 +12,14 @@ using log4net;
 
 using eSettings.Model.Library;
 using eSettings.Model.Library.Threading;
-using eSettings.Model.Library.SMBIOS;
-using eSettings.Model.Library.SMBIOS.Interfaces;
+using eSettings.Model.ComputerInterface.Component.SMBIOS;
 
-using eSettings.Model.ComputerInterfaces;
-using eSettings.Model.ComputerInterfaces.Component;
-using eSettings.Model.ComputerInterfaces.ActiveComponent;
+using eSettings.Model.ComputerInterface;
+using eSettings.Model.ComputerInterface.Component.Memory;
 
 #endregion
 
-namespace eSettings.Model.Computer.Component
+namespace eSettings.Model.Computer.Component.Memory
 {
   internal class Slot : MarshalByRefObject,ISlot
   {
@@ -153,6 +151,25 @@ namespace eSettings.Model.Computer.Component
     }
 
 
+    public bool EnableMemoryUsageMonitor
+    {
+      get
+      { return enableMonitoring; }
+      set
+      {
+        lock ( this )
+        {
+          enableMonitoring = value;
+          if ( enableMonitoring && ready && updateThread == null )
+          {
+            updateThread = new Thread(updateThreadProc);
+            updateThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture.Parent;
+            updateThread.Start();
+          }
+        }
+      }
+    }
+
     bool ready;
     public bool Ready
     {
@@ -216,16 +233,16 @@ namespace eSettings.Model.Computer.Component
       }
       while ( true )
       {
-        if ( c != null )
+        if ( c != null && enableMonitoring )
         {
-          c(this,new EventArgs());
+          c(this,new UpdateEventArgs(UpdateItem.MEMORY));
         }
         Thread.Sleep(updateThreadInterval);
       }
     }
 
 
-    public Memory(SMBIOS smbios,bool isNB)
+    public Memory(SMBIOS.SMBIOS smbios,bool isNB)
     {
       log4net.Config.XmlConfigurator.Configure();
       ManagedThreadPool.QueueUserWorkItem(new WaitCallback(queryFromSMBIOS),smbios);
@@ -234,16 +251,16 @@ namespace eSettings.Model.Computer.Component
 
     private void queryFromSMBIOS(object state)
     {
-      SMBIOS smbios = state as SMBIOS;
+      SMBIOS.SMBIOS smbios = state as SMBIOS.SMBIOS;
       if ( smbios != null )
       {
         logger.Info("[MEMORY]: Start to retrieve information from SMBIOS");
-        IPhysicalMemArray array=null;
-        for ( int i=0; i < smbios.MemArrays.Count; i++ )
+        IPhysicalMemoryArray array=null;
+        for ( int i=0; i < smbios.MemoryArrays.Count; i++ )
         {
-          if ( smbios.MemArrays[i].Use == MemoryUsage.SystemMemory )
+          if ( smbios.MemoryArrays[i].Use == MemoryUsage.SYSTEM )
           {
-            array = smbios.MemArrays[i];
+            array = smbios.MemoryArrays[i];
             break;
           }
         }
@@ -254,19 +271,19 @@ namespace eSettings.Model.Computer.Component
           logger.Debug(String.Format("[MEMORY]: maxMemorySize = {0}",maxMemorySize));
           errorCorrection = array.ErrorCorrection;
           logger.Debug(String.Format("[MEMORY]: errorCorrection = {0}",errorCorrection));
-          slotCount =(uint)array.MemDevicesNumber;
+          slotCount =(uint)array.MemoryDevicesNumber;
           logger.Debug(String.Format("[MEMORY]: slotCount = {0}",slotCount));
           int i;
-          for ( i=0; i < array.MemDevices.Count; i++ )
+          for ( i=0; i < array.MemoryDevices.Count; i++ )
           {
-            if ( array.MemDevices[i].MemoryType != "Unknown" )
+            if ( array.MemoryDevices[i].MemoryType != "Unknown" )
             {
-              memoryType = array.MemDevices[i].MemoryType;
+              memoryType = array.MemoryDevices[i].MemoryType;
             }
-            totalMemorySize += array.MemDevices[i].Size;
-            slots.Add(new Slot(array.MemDevices[i].BankLocator,array.MemDevices[i].Size));
+            totalMemorySize += array.MemoryDevices[i].Size;
+            slots.Add(new Slot(array.MemoryDevices[i].BankLocator,array.MemoryDevices[i].Size));
             logger.InfoFormat("Total slot now {0}",slots.Count);
-            logger.InfoFormat("Last slot added was {0}, with size {1}",array.MemDevices[i].BankLocator,array.MemDevices[i].Size);
+            logger.InfoFormat("Last slot added was {0}, with size {1}",array.MemoryDevices[i].BankLocator,array.MemoryDevices[i].Size);
           }
           
           NativeAPI.GlobalMemoryStatus(ref lpBuffer);
@@ -289,10 +306,10 @@ namespace eSettings.Model.Computer.Component
       logger.Info("[MEMORY]: Start to retrieve information from WMI");
       
       WMIQuery wmiQuery2 = new WMIQuery("Win32_PhysicalMemoryArray",new WMIQueryCallBack(queryCallbackMemoryArray) );
-      WMI.Query(wmiQuery2);
+      WMI.Query(wmiQuery2, true);
 
       WMIQuery wmiQuery1 = new WMIQuery("Win32_PhysicalMemory",new WMIQueryCallBack(queryCallbackMemory) );
-      WMI.Query(wmiQuery1);
+      WMI.Query(wmiQuery1, true);
     }
 
     private void queryCallbackMemoryArray(System.Management.ManagementObjectCollection objects)
@@ -357,10 +374,10 @@ namespace eSettings.Model.Computer.Component
         {
           Slot slot = new Slot();
 
-          slot.ID = WMI.GetStringFromWMIObject(obj["BankLabel"]);
+          slot.ID = Convert.ToString(obj["BankLabel"]);
           if ( obj["Capacity"] != null )
           {
-            slot.Size = System.Convert.ToUInt64(WMI.GetStringFromWMIObject(obj["Capacity"]));
+            slot.Size = System.Convert.ToUInt64(Convert.ToString(obj["Capacity"]));
           }
           totalMemorySize += slot.Size;
 

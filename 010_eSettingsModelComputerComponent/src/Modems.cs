@@ -93,7 +93,7 @@ namespace eSettings.Model.Computer.Component
 
             if (this.OnChangeNotification != null)
             {
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.Modem));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.MODEM));
             }
         }
 
@@ -194,7 +194,7 @@ namespace eSettings.Model.Computer.Component
             // Send change notification to clients
             if (this.OnChangeNotification != null)
             {
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.Modem));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.MODEM));
             }
         } 
 	    #endregion

@@ -2,9 +2,7 @@ using System;
 using System.Management;
 using System.Runtime.InteropServices;
 using eSettings.Logger;
-using eSettings.Model.ComputerInterface.Util;
 using eSettings.Model.Library;
-using eSettings.Model.Library.NativeAPI;
 using eSettings.Model.ComputerInterface.Component;
 using NativeOS = eSettings.Model.Library.NativeAPI.OS;
 
@@ -16,13 +14,15 @@ namespace eSettings.Model.Computer.Component
         private enum OSProperties
         {
             Caption,
-            CSDVersion
+            CSDVersion,
+            LastBootUpTime
         }
 
         bool ready = false;
         private string osName = "";
         private string osVersion = "";
         private string spVersion = "";
+        private string lastBoot = "";
 
         public string OSName
         {
@@ -37,6 +37,11 @@ namespace eSettings.Model.Computer.Component
         public string ServicePackVersion
         {
             get { return spVersion; }
+        }
+
+        public string LastBoot
+        {
+            get { return lastBoot; }
         }
 
         public OS()
@@ -57,6 +62,8 @@ namespace eSettings.Model.Computer.Component
                     osName = (data != null) ? data.ToString() : "";
                     data = current[((OSProperties)OSProperties.CSDVersion).ToString()];
                     spVersion = (data != null) ? data.ToString() : "";
+                    data = current[((OSProperties)OSProperties.LastBootUpTime).ToString()];
+                    lastBoot = (data != null) ? data.ToString() : "";
                     current.Dispose();
                 }
                 objects.Dispose();

@@ -137,7 +137,7 @@ namespace eSettings.Model.Computer.Component
             
             if (OnChangeNotification != null)
             {
-                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.PortsUpdate));
+                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.PARALLEL));
             }
         }
     }

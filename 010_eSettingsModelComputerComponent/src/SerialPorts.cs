@@ -179,7 +179,7 @@ namespace eSettings.Model.Computer.Component
 
             if (OnChangeNotificationHandler != null)
             {
-                OnChangeNotificationHandler(this, new UpdateEventArgs(UpdateItem.SerialPort));
+                OnChangeNotificationHandler(this, new UpdateEventArgs(UpdateItem.SERAIL));
             }
         }
         #endregion

@@ -13,7 +13,7 @@ namespace eSettings.Model.Computer.Component
         private int colorDepth = 0;
         private int memSize = 0;
         internal WMI.DeviceStatusInfo devStatus =
-                WMI.DeviceStatusInfo.STATUS_UNKNOWN;
+                WMI.DeviceStatusInfo.Unknown;
 
         #region IVideo  Members
         public string DeviceName

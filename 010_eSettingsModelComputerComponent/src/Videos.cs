@@ -4,7 +4,6 @@ using System.Management;
 
 using eSettings.Logger;
 using eSettings.Model.Library;
-using eSettings.Model.Computer.Exception;
 using eSettings.Model.ComputerInterface;
 using eSettings.Model.ComputerInterface.Component;
 
@@ -62,7 +61,7 @@ namespace eSettings.Model.Computer.Component
             
             if (this.OnChangeNotification != null)
             {
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.Video));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.VIDEO));
             }
 
         } 
@@ -269,7 +268,7 @@ namespace eSettings.Model.Computer.Component
             // Send change notification to clients
             if (this.OnChangeNotification != null)
             {
-                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.Video));
+                this.OnChangeNotification(this, new UpdateEventArgs(UpdateItem.VIDEO));
             }
         } 
         #endregion

@@ -6,6 +6,7 @@ namespace eSettings.Model.ComputerInterface.Component {
 		string OSName { get; }
 		string OSVersion { get ; }
 		string ServicePackVersion { get ; }
+		string LastBoot { get ; }
 		bool Ready { get ; }
 	}
 

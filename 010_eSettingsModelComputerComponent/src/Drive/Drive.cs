@@ -169,7 +169,7 @@ namespace eSettings.Model.Computer.Component.Drive
             if (OnChangeNotification != null)
             {
                 LogWrapper.DebugFormat("[DISK-HDD]: Send HDD device change notification");
-                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.HDDDevice));
+                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.HDD));
             }
         }
 
@@ -232,7 +232,7 @@ namespace eSettings.Model.Computer.Component.Drive
         {
             if (OnHDDSizeChanges != null)
             {
-                OnHDDSizeChanges(this, new UpdateEventArgs(UpdateItem.HDDSize));
+                OnHDDSizeChanges(this, new UpdateEventArgs(UpdateItem.HDDSIZE));
             }
         }
 
@@ -371,7 +371,7 @@ namespace eSettings.Model.Computer.Component.Drive
             if (IsOddNeedFireChangeEvent && OnChangeNotification != null)
             {
                 LogWrapper.DebugFormat("[DISK-ODD]: Send ODD device change notification");
-                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.ODDDevice));
+                OnChangeNotification(this, new UpdateEventArgs(UpdateItem.ODD));
             }
         }
         #endregion

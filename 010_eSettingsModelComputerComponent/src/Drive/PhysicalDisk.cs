@@ -148,7 +148,7 @@ namespace eSettings.Model.Computer.Component.Drive
                 {
                     if (hddFreeSizeChanged != null)
                     {
-                        hddFreeSizeChanged(this, new UpdateEventArgs(UpdateItem.MonitoringItemHDDTotalFreeSpace));
+                        hddFreeSizeChanged(this, new UpdateEventArgs(UpdateItem.HDDSIZE));
                     }
                     bChanged = false;
                 }

@@ -110,7 +110,7 @@ namespace eSettings.Model.Computer.Component.SMBIOS
                                    uint maxCapacity,
                                    ushort memDevicesNumber)
         {
-            this.use = MemoryUsage.Unknown;
+            this.use = MemoryUsage.UNKNOWN;
             this.handle = handle;
             
             switch (location)

@@ -99,4 +99,49 @@ namespace eSettings.Model.Computer.Component.Sensor
         {
         }
     }
+
+    internal class Tachometer : MarshalByRefObject, ITachometer
+    {
+        private int index;
+        private int value;
+        private bool valid;
+
+        public int Index
+        {
+            get
+            {
+                return index;
+            }
+            set
+            {
+                index = value;
+            }
+        }
+
+        public int Value
+        {
+            get
+            {
+                return value;
+            }
+            set
+            {
+                this.value = value;
+            }
+        }
+
+        public bool Valid
+        {
+            get
+            {
+                return valid;
+            }
+            set
+            {
+                valid = value;
+            }
+        }
+
+        public Tachometer() { }
+    }
 }

@@ -612,7 +612,7 @@ namespace eSettings.Model.Computer
             Ready = true;
 
             //Notify client about the update.
-            NotifyClient(new UpdateEventArgs(UpdateItem.Ready));
+            NotifyClient(new UpdateEventArgs(UpdateItem.COMPUTER));
         }
 
         /// <summary>
@@ -905,10 +905,10 @@ namespace eSettings.Model.Computer
         /// <param name="e">Notification argument</param>
         void Device_OnChangeNotification(object sender, UpdateEventArgs e)
         {
-            if (e.UpdateItem == UpdateItem.PacketCount
-               || e.UpdateItem == UpdateItem.CpuTDC
-               || e.UpdateItem == UpdateItem.CpuTJMax
-               || e.UpdateItem == UpdateItem.CpuTTDP)
+            if (e.UpdateItem == UpdateItem.PACKETCOUNT
+               || e.UpdateItem == UpdateItem.CPUTDC
+               || e.UpdateItem == UpdateItem.CPUTJMAX
+               || e.UpdateItem == UpdateItem.CPUTTDP)
             {
                 PendingUpdateItems.Add(e.UpdateItem);
             }

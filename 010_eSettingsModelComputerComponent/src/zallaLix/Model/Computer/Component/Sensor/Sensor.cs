@@ -1,19 +1,19 @@
-namespace zallaLix.Model.Computer.Component.Sensor
+namespace eSettings.Model.Computer.Component.Sensor
 {
     using System;
     using System.Collections.ObjectModel;
     using System.Threading;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using zallaLix.Model.ComputerInterface.Component.Sensor;
-    using zallaLix.Model.ComputerInterface;
-    using zallaLix.Model.Library;
-    using zallaLix.Logger;
+    using eSettings.Model.ComputerInterface.Component.Sensor;
+    using eSettings.Model.ComputerInterface;
+    using eSettings.Model.Library;
+    using eSettings.Logger;
 
 
     internal class Sensor : MarshalByRefObject, ISensor, IActive, IDisposable
     {
-        private SensorType type = SensorType.SENSOR_NOT_FOUND;
+        private SensorType type = SensorType.NONE;
 
         #region ISensor Members
 
@@ -227,7 +227,7 @@ namespace zallaLix.Model.Computer.Component.Sensor
                         LogWrapper.Debug("[SENSOR]: Found ITE sensor");
                         ITE = true;
                         isSupportSensor = true;
-                        type = SensorType.ENGELTEK;
+                        type = SensorType.ITE;
 
                         numberOfVolt = 8;
                         numberOfTemp = 3;
@@ -254,7 +254,7 @@ namespace zallaLix.Model.Computer.Component.Sensor
                     case SensorReturn.SD_SUCCESS:
                         LogWrapper.Debug("[SENSOR]: found SMSC sensor");
                         isSupportSensor = true;
-                        type = SensorType.INTEL;
+                        type = SensorType.SMSC;
                         
                         numberOfVolt = 5;
                         numberOfTemp = 4;
@@ -285,7 +285,7 @@ namespace zallaLix.Model.Computer.Component.Sensor
             LogWrapper.Debug("[SENSOR]: Failed to read SMSC sensor");
             LogWrapper.Debug("[SENSOR]: There is no sensor support found on this machine");
             isSupportSensor = false;
-            type = SensorType.SENSOR_NOT_FOUND;
+            type = SensorType.NONE;
             this.Ready = true;
             LogWrapper.Info("[SENSOR]: End to retrive sensor information.");
         }
@@ -511,7 +511,7 @@ namespace zallaLix.Model.Computer.Component.Sensor
                 {
                     if (this.changeHandler != null)
                     {
-                        changeHandler(this, new UpdateEventArgs(UpdateItem.SENSOR));
+                        changeHandler(this, new UpdateEventArgs(UpdateItem.ALLSENSOR));
                     }
                 }
 
@@ -645,7 +645,7 @@ namespace zallaLix.Model.Computer.Component.Sensor
                 }
                 if (this.changeHandler != null)
                 {
-                    changeHandler(this, new UpdateEventArgs(UpdateItem.SENSOR));
+                    changeHandler(this, new UpdateEventArgs(UpdateItem.ALLSENSOR));
                 }
 
                 Thread.Sleep(this.sensorMonitorThreadInterval);

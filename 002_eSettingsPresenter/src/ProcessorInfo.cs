@@ -167,22 +167,22 @@ namespace eSettings.Presenter
 
             if ((processor.L1Data.Valid == true) && (processor.L1Data.Size > 0))
             {
-                l1DataCache = FormattedString.SizeString((double)processor.L1Data.Size, SizeEnum.KB);
+                l1DataCache = FormattedString.SizeString((double)processor.L1Data.Size * 1024, SizeEnum.KB);
             }
 
             if ((processor.L1Instr.Valid == true) && (processor.L1Instr.Size > 0))
             {
-                l1InstructionCache = FormattedString.SizeString((double)processor.L1Instr.Size, SizeEnum.KB);
+                l1InstructionCache = FormattedString.SizeString((double)processor.L1Instr.Size * 1024, SizeEnum.KB);
             }
 
             if ((processor.L2.Valid == true) && (processor.L2.Size > 0))
             {
-                l2Cache = FormattedString.SizeString((double)processor.L2.Size, SizeEnum.KB);
+                l2Cache = FormattedString.SizeString((double)processor.L2.Size * 1024, SizeEnum.KB);
             }
 
             if ((processor.L3.Valid == true) && (processor.L3.Size > 0))
             {
-                l3Cache = FormattedString.SizeString((double)processor.L3.Size, SizeEnum.KB);
+                l3Cache = FormattedString.SizeString((double)processor.L3.Size * 1024, SizeEnum.KB);
             }
 
             physicalCore = processor.PhysicalCoreCount;

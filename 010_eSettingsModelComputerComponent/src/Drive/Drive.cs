@@ -304,7 +304,7 @@ namespace eSettings.Model.Computer.Component.Drive
             }
             //end detect
 
-            if (!drv_chkdrv)
+            if (!drv_chkdrv || firstTime)
             {
                 LogWrapper.InfoFormat("[DISK-ODD]: Start to retrieve ODD information from SetupDi");
 

@@ -676,9 +676,9 @@ namespace eSettings.Presenter
             if (abnormalSensorCount == 0)
             {
                 if (ThermalUserControl.GetTemperature(ThermalUserCtrl.Target.CPU).IndexOf(
-                    Resources.MonitoringStrings.Unknown) > 0 &&
+                    Resources.MonitoringStrings.Unknown) >= 0 &&
                     ThermalUserControl.GetTemperature(ThermalUserCtrl.Target.System).IndexOf(
-                    Resources.MonitoringStrings.Unknown) > 0)
+                    Resources.MonitoringStrings.Unknown) >= 0)
                 {
                     SummaryUserControl.TemperatureSummary =
                         State.UNKNOWN;

@@ -83,7 +83,8 @@ namespace eSettings.Presenter
                 for (int i = 0; i < bootSequence.Length; i++)
                 {
                     currentBootSequence.Add(bootSequence[i]);
-                    bootOptionsView.AddItem(GetDesc((BootDeviceID)bootSequence[i]));
+                    // The resource names carry BIOS markers (<SP> a space, <%s>/<%d> a name or slot) that nothing here fills.
+                    bootOptionsView.AddItem(GetDesc((BootDeviceID)bootSequence[i]).Replace("<SP>", " ").Replace("<%s>", "").Replace("<%d>", "").Trim());
                 }
                 if (bootSequence.Length > 0)
                 {

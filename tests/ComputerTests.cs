@@ -18,8 +18,9 @@ namespace eSettings.Tests
             Assert.Equal("Intel(R) Core(TM) i5-4460 CPU @ 3.20GHz", computer.Processor.BrandName.Trim());
             Assert.Equal(256, computer.Processor.L2.Size);
             Assert.Equal(2u, computer.Memory.SlotCount);
-            Assert.Equal("ST1000DM003-1ER162", computer.Drive.Disks[0].Model);
-            Assert.Equal(new[] { "C:", "D:" }, computer.Drive.Disks[0].Volumes.Select(v => v.DriveLetter.Substring(0, 2)).ToArray());
+            var disk = computer.Drive.Disks.Single(d => d.Model == "ST1000DM003-1ER162");
+            Assert.Equal(new[] { "C:", "D:" }, disk.Volumes.Select(v => v.DriveLetter.Substring(0, 2)).ToArray());
+            Assert.Contains(computer.Drive.Disks, d => d.Model == "HL-DT-ST DVDRAM GH24NSD1");
             Assert.Equal("Intel(R) HD Graphics 4600", computer.Videos.VideoDevices[0].DeviceName);
             Assert.Equal("Realtek High Definition Audio", computer.Audios.AudioDevices[0].DeviceName);
             Assert.Contains(computer.Sensor.Temperatures, t => t.Valid && t.Degree == 45);

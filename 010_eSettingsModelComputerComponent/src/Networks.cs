@@ -166,44 +166,32 @@ namespace eSettings.Model.Computer.Component
             }
         }
 
+        /// <summary>A reading summed over every adapter.</summary>
+        float Sum(Func<INetwork, float> reading)
+        {
+            float sum = 0;
+            lock (syncBlock) foreach (INetwork device in Devices) sum += reading(device);
+            return sum;
+        }
+
         public float IncomingPacketsPerSecond
         {
-            get
-            {
-                float sum = 0;
-                lock (syncBlock) foreach (INetwork device in Devices) sum += device.IncomingPktsPerSecond;
-                return sum;
-            }
+            get { return Sum(device => device.IncomingPktsPerSecond); }
         }
 
         public float OutgotingPacketsPerSecond
         {
-            get
-            {
-                float sum = 0;
-                lock (syncBlock) foreach (INetwork device in Devices) sum += device.OutgotingPktsPerSecond;
-                return sum;
-            }
+            get { return Sum(device => device.OutgotingPktsPerSecond); }
         }
 
         public float ReceivedBytesPerSecond
         {
-            get
-            {
-                float sum = 0;
-                lock (syncBlock) foreach (INetwork device in Devices) sum += device.ReceivedBytesPerSecond;
-                return sum;
-            }
+            get { return Sum(device => device.ReceivedBytesPerSecond); }
         }
 
         public float SentBytesPerSecond
         {
-            get
-            {
-                float sum = 0;
-                lock (syncBlock) foreach (INetwork device in Devices) sum += device.SentBytesPerSecond;
-                return sum;
-            }
+            get { return Sum(device => device.SentBytesPerSecond); }
         }
 
         private bool ready = false;

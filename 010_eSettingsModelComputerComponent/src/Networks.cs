@@ -166,32 +166,44 @@ namespace eSettings.Model.Computer.Component
             }
         }
 
-        /// <summary>A reading summed over every adapter.</summary>
-        float Sum(Func<INetwork, float> reading)
-        {
-            float sum = 0;
-            lock (syncBlock) foreach (INetwork device in Devices) sum += reading(device);
-            return sum;
-        }
-
         public float IncomingPacketsPerSecond
         {
-            get { return Sum(device => device.IncomingPktsPerSecond); }
+            get
+            {
+                float sum = 0;
+                lock (syncBlock) foreach (INetwork device in Devices) sum += device.IncomingPktsPerSecond;
+                return sum;
+            }
         }
 
         public float OutgotingPacketsPerSecond
         {
-            get { return Sum(device => device.OutgotingPktsPerSecond); }
+            get
+            {
+                float sum = 0;
+                lock (syncBlock) foreach (INetwork device in Devices) sum += device.OutgotingPktsPerSecond;
+                return sum;
+            }
         }
 
         public float ReceivedBytesPerSecond
         {
-            get { return Sum(device => device.ReceivedBytesPerSecond); }
+            get
+            {
+                float sum = 0;
+                lock (syncBlock) foreach (INetwork device in Devices) sum += device.ReceivedBytesPerSecond;
+                return sum;
+            }
         }
 
         public float SentBytesPerSecond
         {
-            get { return Sum(device => device.SentBytesPerSecond); }
+            get
+            {
+                float sum = 0;
+                lock (syncBlock) foreach (INetwork device in Devices) sum += device.SentBytesPerSecond;
+                return sum;
+            }
         }
 
         private bool ready = false;

@@ -8,7 +8,7 @@
    - os.txt: MajorVersion, MinorVersion, BuildNumber, PlatformId, CSDVersion, Architecture
      (x64 or x86).
    - cpu.txt: Family, Model, Stepping, Cores, LogicalProcessors, L1DataKB, L1InstructionKB, L2KB
-     (per core) and L3KB (shared).
+     (per core), L3KB (shared), L1Ways, L2Ways, L3Ways and CacheLineBytes.
    GetTickCount is the real uptime of this computer. Errors go to errno, which Mono reports as the
    last Win32 error. */
 #include "machine.h"
@@ -221,14 +221,14 @@ typedef struct {
 enum { RelationProcessorCore, RelationNumaNode, RelationCache, RelationProcessorPackage };
 enum { CacheUnified, CacheInstruction, CacheData, CacheTrace };
 
-static void add_cache(SYSTEM_LOGICAL_PROCESSOR_INFORMATION *e, uintptr_t mask, int level, int type, long long kb, int assoc)
+static void add_cache(SYSTEM_LOGICAL_PROCESSOR_INFORMATION *e, uintptr_t mask, int level, int type, long long kb, const char *ways)
 {
     memset(e, 0, sizeof *e);
     e->ProcessorMask = mask;
     e->Relationship = RelationCache;
     e->u.Cache.Level = (unsigned char)level;
-    e->u.Cache.Associativity = (unsigned char)assoc;
-    e->u.Cache.LineSize = 64;
+    e->u.Cache.Associativity = (unsigned char)machine_get_int("cpu.txt", ways, 8);
+    e->u.Cache.LineSize = (unsigned short)machine_get_int("cpu.txt", "CacheLineBytes", 64);
     e->u.Cache.Size = (unsigned int)(kb * 1024);
     e->u.Cache.Type = (unsigned int)type;
 }
@@ -261,11 +261,11 @@ int GetLogicalProcessorInformation(SYSTEM_LOGICAL_PROCESSOR_INFORMATION *buffer,
         e[i].ProcessorMask = mask;
         e[i].Relationship = RelationProcessorCore;
         e[i++].u.ProcessorCore.Flags = perCore > 1 ? 1 : 0;
-        add_cache(&e[i++], mask, 1, CacheData, l1d, 8);
-        add_cache(&e[i++], mask, 1, CacheInstruction, l1i, 8);
-        add_cache(&e[i++], mask, 2, CacheUnified, l2, 8);
+        add_cache(&e[i++], mask, 1, CacheData, l1d, "L1Ways");
+        add_cache(&e[i++], mask, 1, CacheInstruction, l1i, "L1Ways");
+        add_cache(&e[i++], mask, 2, CacheUnified, l2, "L2Ways");
     }
-    add_cache(&e[i++], all, 3, CacheUnified, l3, 12);
+    add_cache(&e[i++], all, 3, CacheUnified, l3, "L3Ways");
     memset(&e[i], 0, sizeof e[i]);
     e[i].ProcessorMask = all;
     e[i++].Relationship = RelationProcessorPackage;

@@ -352,7 +352,7 @@ namespace eSettings.Model.Computer.Component.SMBIOS
 		/// memory device is located</param>		
 		/// <param name="memoryType">
 		/// Type of memory in use
-		/// 0x18 = DDR3
+		/// 0x01 = DDR3
 		/// 0x02 = Unknown
 		/// 0x03 = DRAM
 		/// 0x04 = EDRAM
@@ -484,7 +484,7 @@ namespace eSettings.Model.Computer.Component.SMBIOS
 
 			switch (memoryType)
 			{
-				case 0x18:
+				case 0x01:
 					this.memoryType = "DDR3";
 					break;
 				case 0x02:

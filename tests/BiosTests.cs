@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using eSettings.Model.Computer;
 using eSettings.Presenter;
@@ -77,6 +77,33 @@ namespace eSettings.Tests
             for (int i = 0; i < 100 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
         }
 
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, ulong delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, ulong delay);
+
+        /// <summary>Drags with the X server's pointer from one screen point to another, from a thread of its own:
+        /// the UI thread stays in the drag's loop until the button is released.</summary>
+        static void Drag(Point from, Point to)
+        {
+            new System.Threading.Thread(() =>
+            {
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                XTestFakeMotionEvent(display, -1, from.X, from.Y, 0);
+                XTestFakeButtonEvent(display, 1, true, 0);
+                XFlush(display);
+                for (int i = 1; i <= 10; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    XTestFakeMotionEvent(display, -1, from.X, from.Y + (to.Y - from.Y) * i / 10, 0);
+                    XFlush(display);
+                }
+                System.Threading.Thread.Sleep(300);
+                XTestFakeButtonEvent(display, 1, false, 0);
+                XFlush(display);
+            }) { IsBackground = true }.Start();
+        }
+
         /// <summary>Shows MainView with its presenter on a fresh machine, edited first by edit.</summary>
         static MainView Open(Form host, out string dir, Action<string> edit = null)
         {
@@ -115,11 +142,8 @@ namespace eSettings.Tests
                 Find<Framework.UIComponent.ImageButton>(view, "downImageButton").PerformClick();
                 Find<Framework.UIComponent.ImageButton>(view, "upImageButton").PerformClick();
                 Find<Framework.UIComponent.ImageButton>(view, "downImageButton").PerformClick();
-                // Drag the last entry (network) onto the first row: the drop arrives at the list as a real one would.
-                list.SelectedIndex = 3;
-                Point drop = list.PointToScreen(new Point(5, list.ItemHeight / 2));
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
-                    new object[] { new DragEventArgs(new DataObject(DataFormats.Text, list.Items[3].ToString()), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                // Drag the last entry (network) onto the first row with the pointer: the list selects the row under it on the way.
+                Drag(list.PointToScreen(new Point(5, list.ItemHeight * 7 / 2)), list.PointToScreen(new Point(5, list.ItemHeight / 2)));
                 Until(() => Bios(dir, "BootOrder") == "7,2,1,10");
                 Assert.Equal("7,2,1,10", Bios(dir, "BootOrder"));
                 Assert.Equal(new[] { "Network Boot Slot", "IDE CD ROM", "Hard Drive", "USB Hard Drive" }, list.Items.Cast<string>());

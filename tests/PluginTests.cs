@@ -102,9 +102,11 @@ namespace eSettings.Tests
             using (RegistryKey plugins = Registry.LocalMachine.CreateSubKey(key)) plugins.SetValue("OpenMonitoringPage", 0);
             try
             {
+                // The host's next page: the cached Monitoring button follows it.
                 MainView opened = new MainView();
-                new MainViewPresenter(opened, computer);
+                presenter.AttachView(opened);
                 Assert.Equal(4, opened.Controls.OfType<TabControl>().Single().TabPages.Count);
+                Assert.True(((Control)presenter.AppFuncBtns[3]).Enabled);
             }
             finally
             {

@@ -286,6 +286,8 @@ namespace eSettings.Presenter
             mainView = view;
             mainView.OnTabPageChanges += new TabPageChangeEventHandler(mainView_OnTabPageChanges);
             mainView.IsNB = Helper.isNB;
+            if (appFuncBtns != null)
+                foreach (ImageButton btn in appFuncBtns) btn.Enabled = mainView.HasPage((TabPage)btn.Tag);
             pageState = TabPage.SYSINFO;
             mainView.LoadPage(pageState, this.SystemInfoView.View);
         }
@@ -363,8 +365,8 @@ namespace eSettings.Presenter
             btn.PressedImage = pressed;
             btn.DisabledImage = disabled;
             btn.Tag = page;
-            // A notebook's MainView has no monitoring page.
-            btn.Enabled = (page != TabPage.MONITORING) || (mainView == null) || !mainView.IsNB;
+            // A button is enabled while MainView has its page.
+            btn.Enabled = (mainView == null) || mainView.HasPage(page);
             btn.Click += new EventHandler(funcBtn_Click);
             return btn;
         }

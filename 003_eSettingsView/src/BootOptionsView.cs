@@ -26,6 +26,12 @@ namespace eSettings.View
         /// </summary>
         private int AlririoListBoxItemHeight = 13;
 
+        /// <summary>
+        /// Index of the entry that the drag started from. The list may select the row under the
+        /// pointer during the drag, so the drop uses this one.
+        /// </summary>
+        private int dragIndex = -1;
+
         #endregion
 
         #region Properties
@@ -112,7 +118,7 @@ namespace eSettings.View
 
                 // Button states are refreshed before the drag starts. DoDragDrop does not return
                 // until the drop or cancel.
-                int selectedIndex = listBox.SelectedIndex;
+                int selectedIndex = dragIndex = listBox.SelectedIndex;
                 UpdateUpDownArrowButtonState();
                 if (selectedIndex != -1)
                 {
@@ -150,11 +156,11 @@ namespace eSettings.View
             if (dropIndex == -1)
                 dropIndex = listBox.Items.Count - 1;
             // Dropping an entry onto its own row raises no event.
-            if (dropIndex == listBox.SelectedIndex)
+            if (dropIndex == dragIndex)
                 return;
 
             if (OnBootSequenceChanges != null)
-                OnBootSequenceChanges(listBox.SelectedIndex, dropIndex);
+                OnBootSequenceChanges(dragIndex, dropIndex);
         }
 
         /// <summary>

@@ -225,6 +225,14 @@ namespace eSettings.View
         }
 
         /// <summary>
+        /// True while the tab control holds the page; the IsNB and IsDTFullFunction setters remove pages.
+        /// </summary>
+        public bool HasPage(TabPage page)
+        {
+            return mainTab.TabPages.Contains(new[] { sysInfoTagPage, bootOptionsTabPage, biosPasswordsTagPage, monitoringTabPage }[(int)page]);
+        }
+
+        /// <summary>
         /// Shows a modal OK-only information box with the LanScope string.
         /// </summary>
         public void LanscopeWarn()

@@ -81,6 +81,7 @@ namespace eSettings.Tests
                 "Class={72631e54-78a4-11d0-bcf7-00aa00b7b32a}|Id=ACPI\\PNP0C0A\\1|DeviceDesc=Microsoft ACPI-Compliant Control Method Battery|Mfg=Microsoft|Service=CmBatt\n");
             string bios = Path.Combine(dir, "bios.txt");
             File.WriteAllLines(bios, File.ReadAllLines(bios).Select(l => l.StartsWith("AssetTag=") ? "AssetTag=" + assetTag : l));
+            File.WriteAllText(Path.Combine(dir, "wmi", "root", "cimv2", "Win32_Battery.txt"), "DeviceID=BAT0\nDesignCapacity:uint32=48000\nChemistry:uint16=6\n");
         }
 
         [Fact]
@@ -92,8 +93,9 @@ namespace eSettings.Tests
             {
                 using (RegistryKey extra = Registry.LocalMachine.CreateSubKey(PluginKey + @"\Additional Info\0\0\en"))
                     extra.SetValue("Service contract", "SC-0042");
-                // Mono's registry gives key names back in lower case, so an entry named by a resource key
-                // (Override Info\0\ProductName) is not found here; the memory slot entry names no resource.
+                // Mono's registry gives key names back in lower case, as Windows may: ProductName names a resource.
+                using (RegistryKey over = Registry.LocalMachine.CreateSubKey(PluginKey + @"\Override Info\0\ProductName"))
+                    over.SetValue("en", "EX-1000 (replaced)");
                 using (RegistryKey over = Registry.LocalMachine.CreateSubKey(PluginKey + @"\Override Info\2\Slot\1\Size"))
                     over.SetValue("en", "8 GB (replaced)");
                 using (Form host = new Form())
@@ -105,11 +107,13 @@ namespace eSettings.Tests
                     Assert.Contains("R01-A3", summary);
                     Assert.Contains("Service contract", summary);
                     Assert.Contains("SC-0042", summary);
+                    Assert.Contains("EX-1000 (replaced)", summary);
 
                     ShowPage(view, SysInfoPage.PROCESSOR);
                     Assert.Contains("Data Cache 32 KB x 4", Rows(view));
                     ShowPage(view, SysInfoPage.MEMORY);
                     Assert.Contains("8 GB (replaced)", Rows(view));
+                    Assert.Contains(Rows(view), row => row.Contains("DDR3"));
                     ShowPage(view, SysInfoPage.NETWORK);
                     Assert.Contains("Realtek PCIe GBE Family Controller", Rows(view));
                 }
@@ -133,6 +137,7 @@ namespace eSettings.Tests
                 SysInfoViewEx view = Open(host, computer);
                 Button edit = Named(view, "assetTagBtn");
                 Assert.True(edit.Visible);
+                Assert.Contains("48000mAh, LI-ION", Rows(view));
                 using (Drive(
                     d => { All(d).OfType<TextBox>().Single().Text = "AB 12!"; Labelled(d, "OK").PerformClick(); },
                     d => { retryMessage = All(d).OfType<Label>().Select(l => l.Text).First(t => t.Length > 10); Labelled(d, "Retry").PerformClick(); },
@@ -144,6 +149,11 @@ namespace eSettings.Tests
                 Assert.Contains("AssetTag=AB-12/34", File.ReadAllLines(Path.Combine(dir, "bios.txt")));
                 Assert.Equal("AB-12/34", view.AssetTag);
                 Assert.False(edit.Visible);
+
+                // Another window writes a tag through the model, whose update reaches this page.
+                new Thread(() => computer.BIOS.AssetTag = "CD-56").Start();
+                for (int i = 0; i < 100 && view.AssetTag != "CD-56"; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.Equal("CD-56", view.AssetTag);
             }
         }
 

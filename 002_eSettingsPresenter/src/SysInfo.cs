@@ -674,8 +674,13 @@ namespace eSettings.Presenter
                                 string assettag = computer.BIOS.AssetTag;
                                 if (assettag != null)
                                 {
-                                    sysInfoView.AssetTag = assettag;
-                                    sysInfoView.EditAssetTagVisible = assettag == "" ? true : false;
+                                    // On the window's thread, unawaited: the window that wrote the tag waits in that write.
+                                    sysInfoView.View.BeginInvoke((System.Windows.Forms.MethodInvoker)delegate
+                                    {
+                                        sysInfoView.AssetTag = assettag;
+                                        sysInfoView.AssetTagEdited = assettag != "";
+                                        sysInfoView.EditAssetTagVisible = assettag == "" ? true : false;
+                                    });
                                 }
                             }
                         }
@@ -1301,6 +1306,7 @@ namespace eSettings.Presenter
         {
 
             CultureInfo uiCulture = Thread.CurrentThread.CurrentCulture.Parent; // Get netural uiCulture
+            SysInfoStrings.ResourceManager.IgnoreCase = true; // registry key names, which name the resources, ignore case
 
             if (overrideInfo.Items != null && overrideInfo.Items[pageid] != null && overrideInfo.Items[pageid].Count > 0)
             {
@@ -1381,7 +1387,7 @@ namespace eSettings.Presenter
             int retVal = 0;
             foreach (ListViewItem node in items)
             {
-                if (node.Text == parent)
+                if (String.Compare(node.Text, parent, true) == 0)
                 {
                     return retVal;
                 }

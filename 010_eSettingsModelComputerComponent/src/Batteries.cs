@@ -37,9 +37,9 @@ namespace eSettings.Model.Computer.Component
             Chemistry
         }
 
-        // Win32_Battery.Chemistry values 1 to 8
+        // Win32_Battery.Chemistry values 1 to 8; the presenter shows LION (lithium-ion) as LI-ION
         private static readonly string[] chemistries = {
-            "Other", "Unknown", "Lead Acid", "Nickel Cadmium", "Nickel Metal Hydride", "Lithium-ion", "Zinc air", "Lithium Polymer" };
+            "Other", "Unknown", "Lead Acid", "Nickel Cadmium", "Nickel Metal Hydride", "LION", "Zinc air", "Lithium Polymer" };
 
         private Collection<IBattery> batteryDevices;
         public Collection<IBattery> BatteryDevices
@@ -80,7 +80,7 @@ namespace eSettings.Model.Computer.Component
                     {
                         value = item[BatteryProperties.FullChargeCapacity.ToString()];
                     }
-                    battery.Capacity = (value == null) ? "" : value.ToString() + " mWh";
+                    battery.Capacity = (value == null) ? "" : value.ToString();
 
                     value = item[BatteryProperties.Chemistry.ToString()];
                     int chemistry = (value == null) ? 2 : Convert.ToInt32(value);

@@ -54,6 +54,8 @@ namespace eSettings.View.Dialogs
                 assetTag = assetTagTextBox.Text;
                 this.DialogResult = DialogResult.OK;
             }
+            else
+                this.DialogResult = DialogResult.Cancel;
             this.Dispose();
         }
 

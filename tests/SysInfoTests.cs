@@ -108,6 +108,8 @@ namespace eSettings.Tests
                     Assert.Contains("Service contract", summary);
                     Assert.Contains("SC-0042", summary);
                     Assert.Contains("EX-1000 (replaced)", summary);
+                    // A desktop has no asset tag to show or edit.
+                    Assert.All(new[] { "assetTagBtn", "assetTaglabel", "assetTagValueLabel" }, name => Assert.False(view.Controls.Find(name, true).Single().Visible));
 
                     ShowPage(view, SysInfoPage.PROCESSOR);
                     Assert.Contains("Data Cache 32 KB x 4", Rows(view));

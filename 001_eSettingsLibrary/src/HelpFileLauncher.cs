@@ -186,6 +186,10 @@ namespace eSettings.Library
         {
             lock (helpFileProcessLock)
             {
+                if (helpFileProcess != null)
+                {
+                    helpFileProcess.Dispose();
+                }
                 helpFileProcess = null;
             }
         }

@@ -39,7 +39,14 @@ namespace eSettings.Library
 
         ~SingleInstance()
         {
-            ReleaseMutex();
+            try
+            {
+                ReleaseMutex();
+            }
+            catch (ApplicationException)
+            {
+                // The finalizer thread does not own the mutex; the system abandons it when the owning thread exits.
+            }
         }
 
         public void RaiseProcess()

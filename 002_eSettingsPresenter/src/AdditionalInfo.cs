@@ -241,6 +241,7 @@ namespace eSettings.Presenter
                             }
                         }
                     }
+                    itemrk.Close();
                 }
             }
             catch (Exception ex)

@@ -45,6 +45,7 @@ namespace eSettings.Presenter
             if (audio != null)
             {
                 this.deviceName = audio.DeviceName;
+                this.deviceState = audio.DeviceStatus;
             }
         }
         #endregion

@@ -99,6 +99,8 @@ namespace eSettings.Presenter
 
             Thread.CurrentThread.CurrentUICulture = Framework.Utility.eAPHelper.GetCurrentUICulture();
             updateEventMutex.WaitOne();
+            try
+            {
 
             switch (args.UpdateItem)
             {
@@ -120,7 +122,11 @@ namespace eSettings.Presenter
 
             }
 
-            updateEventMutex.ReleaseMutex();
+            }
+            finally
+            {
+                updateEventMutex.ReleaseMutex();
+            }
         }
 
         private void bootOptionsView_OnBootSequenceChanges(int selected, int moveTo)

@@ -116,7 +116,7 @@ namespace eSettings.Presenter
                                 // The setting's value follows the descriptor, so the pointer moves
                                 // forward by the structure's marshalled size and an int is read
                                 // there.
-                                IntPtr temp = (IntPtr)((int)m.LParam + Marshal.SizeOf(settings));
+                                IntPtr temp = (IntPtr)((long)m.LParam + Marshal.SizeOf(settings));
                                 int state = (int)Marshal.PtrToStructure(temp, typeof(Int32));
                                 // 0 means display off and 1 means display on; any other value
                                 // raises nothing.

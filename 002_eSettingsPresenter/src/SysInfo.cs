@@ -85,9 +85,9 @@ namespace eSettings.Presenter
                 {
                     getMiscInfoMutex.WaitOne();
                 }
-                catch (AbandonedMutexException ex)
+                catch (AbandonedMutexException)
                 {
-                    if (ex.Mutex != null) { ex.Mutex.ReleaseMutex(); }
+                    // The mutex is owned by this thread even when abandoned; it is released below.
                 }
                 if (miscInfo == null) { miscInfo = new MiscInfo(computer); }
                 getMiscInfoMutex.ReleaseMutex();
@@ -324,17 +324,26 @@ namespace eSettings.Presenter
                 if (miscInfo == null) { miscInfo = new MiscInfo(computer); }
                 else { miscInfo.RefreshAll(computer); }
                 
-                getMiscInfoMutex.ReleaseMutex();
             }
             catch { }
+            finally
+            {
+                getMiscInfoMutex.ReleaseMutex();
+            }
         }
         private void GetHDDInfo()
         {
             if (computer != null)
             {
                 getMiscInfoMutex.WaitOne();
-                miscInfo.RefreshHDDInfo(computer.Drive);
-                getMiscInfoMutex.ReleaseMutex();
+                try
+                {
+                    miscInfo.RefreshHDDInfo(computer.Drive);
+                }
+                finally
+                {
+                    getMiscInfoMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -343,8 +352,14 @@ namespace eSettings.Presenter
             if (computer != null)
             {
                 getMiscInfoMutex.WaitOne();
-                miscInfo.RefreshODDInfo(computer.Drive);
-                getMiscInfoMutex.ReleaseMutex();
+                try
+                {
+                    miscInfo.RefreshODDInfo(computer.Drive);
+                }
+                finally
+                {
+                    getMiscInfoMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -353,8 +368,14 @@ namespace eSettings.Presenter
             if (computer != null)
             {
                 getMiscInfoMutex.WaitOne();
-                miscInfo.RefreshBluetoothInfo(computer.Bluetooth);
-                getMiscInfoMutex.ReleaseMutex();
+                try
+                {
+                    miscInfo.RefreshBluetoothInfo(computer.Bluetooth);
+                }
+                finally
+                {
+                    getMiscInfoMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -363,8 +384,14 @@ namespace eSettings.Presenter
             if (computer != null)
             {
                 getMiscInfoMutex.WaitOne();
-                miscInfo.RefreshPortStatus(computer.SerialPort, computer.IRPort, computer.ParallelPort);
-                getMiscInfoMutex.ReleaseMutex();
+                try
+                {
+                    miscInfo.RefreshPortStatus(computer.SerialPort, computer.IRPort, computer.ParallelPort);
+                }
+                finally
+                {
+                    getMiscInfoMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -692,6 +719,11 @@ namespace eSettings.Presenter
             {
                 System.Console.WriteLine("Exception on return from WaitOne. \r\n\t{0}\n{1}", ex.Message, ex.StackTrace);
                 if (ex.Mutex != null) { ex.Mutex.ReleaseMutex(); }
+            }
+            catch (Exception)
+            {
+                updateEventMutex.ReleaseMutex();
+                throw;
             }
             
         }
@@ -1305,7 +1337,7 @@ namespace eSettings.Presenter
         private void OverrideInfoItem(Collection<ListViewItem> items, int pageid)
         {
 
-            CultureInfo uiCulture = Thread.CurrentThread.CurrentCulture.Parent; // Get netural uiCulture
+            CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture.Parent; // Get netural uiCulture
             SysInfoStrings.ResourceManager.IgnoreCase = true; // registry key names, which name the resources, ignore case
 
             if (overrideInfo.Items != null && overrideInfo.Items[pageid] != null && overrideInfo.Items[pageid].Count > 0)

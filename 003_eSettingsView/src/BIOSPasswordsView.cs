@@ -106,10 +106,12 @@ namespace eSettings.View
        
         public string CreatePassword()
         {
-            CreatePasswordDialog createPasswdDlg = new CreatePasswordDialog();
-            if (createPasswdDlg.ShowDialog(this) == DialogResult.OK)
+            using (CreatePasswordDialog createPasswdDlg = new CreatePasswordDialog())
             {
-                return createPasswdDlg.NewPassword;
+                if (createPasswdDlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    return createPasswdDlg.NewPassword;
+                }
             }
             return null;
         }
@@ -117,41 +119,49 @@ namespace eSettings.View
         public string[] ChangePassword()
         {
             string[] result = new string[2];
-            ChangePasswordDialog changePasswordDialog = new ChangePasswordDialog();
-            if (changePasswordDialog.ShowDialog(this) == DialogResult.OK)
+            using (ChangePasswordDialog changePasswordDialog = new ChangePasswordDialog())
             {
-                result[0] = changePasswordDialog.OriginalPassword;
-                result[1] = changePasswordDialog.NewPassword;
-                return result;
+                if (changePasswordDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    result[0] = changePasswordDialog.OriginalPassword;
+                    result[1] = changePasswordDialog.NewPassword;
+                    return result;
+                }
             }
             return null;
         }
 
         public string RemovePassword()
         {
-            RemovePasswordDialog removePasswdDlg = new RemovePasswordDialog();
-            if (removePasswdDlg.ShowDialog(this) == DialogResult.OK)
+            using (RemovePasswordDialog removePasswdDlg = new RemovePasswordDialog())
             {
-                return removePasswdDlg.Password;
+                if (removePasswdDlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    return removePasswdDlg.Password;
+                }
             }
             return null;
         }
 
         public bool ShowRetryMessage(string message, string title)
         {
-            InfoMessageBox retyMessageBox = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
-            DialogResult dr = retyMessageBox.ShowDialog();
-            if (dr == DialogResult.Retry)
+            using (InfoMessageBox retyMessageBox = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error))
             {
-                return true;
+                DialogResult dr = retyMessageBox.ShowDialog();
+                if (dr == DialogResult.Retry)
+                {
+                    return true;
+                }
             }
             return false;
         }
 
         public void ShowInfoMessageBox(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            InfoMessageBox infoMessageBox = new InfoMessageBox(title, message, buttons, icon);
-            infoMessageBox.ShowDialog();
+            using (InfoMessageBox infoMessageBox = new InfoMessageBox(title, message, buttons, icon))
+            {
+                infoMessageBox.ShowDialog();
+            }
         }
         #endregion
     }

@@ -40,6 +40,7 @@ namespace eSettings.View
         private System.Windows.Forms.Panel panelUpper1;
         private System.Windows.Forms.Panel panelBottom2;
         private System.Windows.Forms.Panel panelUpper2;
+        private bool dragFromBootOrderList;
 
         public BootOptionView()
             : base()
@@ -257,7 +258,7 @@ namespace eSettings.View
         /// <param name="e"></param>
         private void listBox1_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
-            if (e.Data.GetDataPresent(System.Windows.Forms.DataFormats.Text))
+            if (dragFromBootOrderList && e.Data.GetDataPresent(System.Windows.Forms.DataFormats.Text))
             {
                 e.Effect = DragDropEffects.Move;
             }
@@ -349,7 +350,15 @@ namespace eSettings.View
             {
                 string data = listBox.Items[selected].ToString();
 
-                DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
+                dragFromBootOrderList = true;
+                try
+                {
+                    DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
+                }
+                finally
+                {
+                    dragFromBootOrderList = false;
+                }
             }
         }
 

@@ -184,7 +184,7 @@ namespace eSettings.View
 
             // Example: with 5 items, Y=100 gives row 6, which is past the last item, so the result
             // is -1.
-            if (index > this.listBox.Items.Count - 1)
+            if (index + this.listBox.TopIndex > this.listBox.Items.Count - 1)
                 index = -1;
 
             // Adds TopIndex so the visible row becomes an item index when the list is scrolled.
@@ -265,8 +265,8 @@ namespace eSettings.View
             this.upImageButton.HoverImage = BootOptionsViewResource.ArrowButtonUP_H;
             this.upImageButton.PressedImage = BootOptionsViewResource.ArrowButtonUP_P;
             this.upImageButton.DisabledImage = BootOptionsViewResource.ArrowButtonUP_D;
-            this.downImageButton.HoverImage = BootOptionsViewResource.ArrowButtonDown_N;
-            this.downImageButton.NormalImage = BootOptionsViewResource.ArrowButtonDown_H;
+            this.downImageButton.HoverImage = BootOptionsViewResource.ArrowButtonDown_H;
+            this.downImageButton.NormalImage = BootOptionsViewResource.ArrowButtonDown_N;
             this.downImageButton.PressedImage = BootOptionsViewResource.ArrowButtonDown_P;
             this.downImageButton.DisabledImage = BootOptionsViewResource.ArrowButtonDown_D;
         }

@@ -35,9 +35,9 @@ namespace eSettings.View
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (string.Compare(this.txtNewPassword.Text, this.txtConfirmPassword.Text, StringComparison.OrdinalIgnoreCase) != 0)
+            if (string.Compare(this.txtNewPassword.Text, this.txtConfirmPassword.Text, StringComparison.Ordinal) != 0)
             {
-                UnmatchPasswordDialog dialog = new UnmatchPasswordDialog();
+                using (UnmatchPasswordDialog dialog = new UnmatchPasswordDialog())
                 if (dialog.ShowDialog() == DialogResult.Retry)
                 {
                     this.txtNewPassword.Text = "";

@@ -198,7 +198,8 @@ namespace eSettings.View.Controls
 			// Set to auto size then reset the size to get the string size to work out
 			assetTagValue.AutoSize = true;
 			assetTagValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			assetTagValue.Text = assetTagValue.Text + " ";
+			if (!assetTagValue.Text.EndsWith(" "))
+				assetTagValue.Text = assetTagValue.Text + " ";
 
 			assetTagEdit.Location = new Point(this.Size.Width - assetTagEdit.Size.Width, assetTagEdit.Location.Y);
 

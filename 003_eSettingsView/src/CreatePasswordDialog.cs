@@ -34,10 +34,12 @@ namespace eSettings.View
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (string.Compare(this.txtNewPassword.Text, this.txtConfirmPassword.Text, StringComparison.OrdinalIgnoreCase) != 0)
+            if (string.Compare(this.txtNewPassword.Text, this.txtConfirmPassword.Text, StringComparison.Ordinal) != 0)
             {
                 UnmatchPasswordDialog dialog = new UnmatchPasswordDialog();
-                if (dialog.ShowDialog() == DialogResult.Retry)
+                DialogResult result = dialog.ShowDialog();
+                dialog.Dispose();
+                if (result == DialogResult.Retry)
                 {
                     this.txtNewPassword.Text = "";
                     this.txtConfirmPassword.Text = "";

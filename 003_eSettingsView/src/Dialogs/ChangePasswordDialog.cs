@@ -138,7 +138,7 @@ namespace eSettings.View.Dialogs
         private void ChangePasswordDialog_OnOKButtonClick(object sender, EventArgs e)
         {
             // check the password match returns false
-            if (string.Compare(newPasswordTextBox.Text, confirmPasswordTextBox.Text, StringComparison.OrdinalIgnoreCase) != 0)
+            if (string.Compare(newPasswordTextBox.Text, confirmPasswordTextBox.Text, StringComparison.Ordinal) != 0)
             {
                 // Only the new and confirmation boxes are checked; the current password is never
                 // compared here.
@@ -150,7 +150,9 @@ namespace eSettings.View.Dialogs
 
                 // Retry keeps this dialog open; any other result from the message box cancels the
                 // whole dialog.
-                if (wrongPwdtBox.ShowDialog() == DialogResult.Retry)
+                DialogResult retryResult = wrongPwdtBox.ShowDialog();
+                wrongPwdtBox.Dispose();
+                if (retryResult == DialogResult.Retry)
                 {
                     // Both new-password boxes are cleared but the current password is kept, so
                     // only the pair is re-entered.

@@ -83,13 +83,15 @@ namespace eSettings.View.Dialogs
         
         private void CreatePasswordDialog_OnOKButtonClick(object sender, System.EventArgs e)
         {
-            if (string.Compare(newPasswordTextBox.Text, confirmPasswordTextBox.Text, StringComparison.OrdinalIgnoreCase) != 0)   
+            if (string.Compare(newPasswordTextBox.Text, confirmPasswordTextBox.Text, StringComparison.Ordinal) != 0)   
             {
                 InfoMessageBox messageBox = new InfoMessageBox(BIOSPasswordsStrings.WrongPassword, BIOSPasswordsStrings.Unmatch,
                                                              MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand);
                 // Retry leaves the dialog open with both boxes emptied; any other answer ends the
                 // dialog as a cancel.
-                if (messageBox.ShowDialog() == DialogResult.Retry)
+                DialogResult retryResult = messageBox.ShowDialog();
+                messageBox.Dispose();
+                if (retryResult == DialogResult.Retry)
                 {
                     newPasswordTextBox.Text = "";
                     confirmPasswordTextBox.Text = "";

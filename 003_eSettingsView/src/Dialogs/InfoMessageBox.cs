@@ -143,7 +143,7 @@ namespace eSettings.View.Dialogs
                             this.pictureBox.Image = DialogRes.Error;
                         }
                         break;
-                    case MessageBoxIcon.Asterisk:
+                    case MessageBoxIcon.Exclamation:
                         {
                             this.pictureBox.Image = DialogRes.Warning;
                         }
@@ -206,7 +206,7 @@ namespace eSettings.View.Dialogs
                             this.pictureBox.Image = DialogRes.Error;
                         }
                         break;
-                    case MessageBoxIcon.Asterisk:
+                    case MessageBoxIcon.Exclamation:
                         {
                             this.pictureBox.Image = DialogRes.Warning;
                         }

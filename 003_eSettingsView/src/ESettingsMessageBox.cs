@@ -50,9 +50,9 @@ namespace eSettings.View
             this.msg.Text = message;
 
             this.Text = title;
-            // Button labels are looked up in the thread's CurrentCulture, which can differ from
-            // its CurrentUICulture.
-            Resources.eSettingsMessageBoxButtonsResources.Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            // Button labels are looked up in the thread's CurrentUICulture, which can differ from
+            // its CurrentCulture.
+            Resources.eSettingsMessageBoxButtonsResources.Culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
 
             // Error and Stop share the value of Hand, and Information shares the value of

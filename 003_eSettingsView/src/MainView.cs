@@ -171,6 +171,15 @@ namespace eSettings.View
         {
             if (onTabPageChanges != null)
             {
+                // Pages may have been removed, so map the index to the selected page's original position.
+                if (index >= 0 && index < mainTab.Controls.Count)
+                {
+                    Control selected = mainTab.Controls[index];
+                    if (selected == sysInfoTagPage) index = (int)TabPage.SYSINFO;
+                    else if (selected == bootOptionsTabPage) index = (int)TabPage.BOOTOPTIONS;
+                    else if (selected == biosPasswordsTagPage) index = (int)TabPage.BIOSPASSWORDS;
+                    else if (selected == monitoringTabPage) index = (int)TabPage.MONITORING;
+                }
                 switch (index)
                 {
                     // Each case gives the page at that position its pressed image and the other
@@ -219,9 +228,9 @@ namespace eSettings.View
 
         public void LoadPage(TabPage page, Control control)
         {
-            // The TabPage value is cast to its number and used as a position in TabPages.
-            if (mainTab != null && mainTab.TabPages[(int)page] != null)
-                mainTab.TabPages[(int)page].Controls.Add(control);
+            // The TabPage value is cast to its number and picks the page at that original position.
+            if (mainTab != null && HasPage(page))
+                new[] { sysInfoTagPage, bootOptionsTabPage, biosPasswordsTagPage, monitoringTabPage }[(int)page].Controls.Add(control);
         }
 
         /// <summary>
@@ -240,6 +249,7 @@ namespace eSettings.View
             InfoMessageBox msgBox = new InfoMessageBox("Alririo eSettings Management",
             eResources.MessageBoxStrings.LanScope, MessageBoxButtons.OK, MessageBoxIcon.Information);
             msgBox.ShowDialog();
+            msgBox.Dispose();
         }
 
         protected override void Dispose(bool disposing)

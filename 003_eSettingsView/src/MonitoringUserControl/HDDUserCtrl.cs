@@ -183,7 +183,7 @@ namespace eSettings.View.MonitoringUserControl
 					// The slice starts at -90 degrees (12 o'clock) and sweeps clockwise by the
 					// free fraction: with usedHDDPercent at 0.25 the sweep is 0.75 × 360 = 270
 					// degrees, which leaves a 90-degree used wedge.
-					e.Graphics.FillPie(textureBrush, e.ClipRectangle, (float)-90, (float)(1 - usedHDDPercent) * (float)360);
+					e.Graphics.FillPie(textureBrush, usagePictureBox.ClientRectangle, (float)-90, (float)(1 - usedHDDPercent) * (float)360);
 				}
 			}
 		}

@@ -59,12 +59,12 @@ namespace eSettings.View
                 {
                     // Clears the existing list in place instead of replacing it, so a list
                     // reference taken earlier from Items also sees the new rows.
+                    ArrayList temp = (value == list) ? (ArrayList)value.Clone() : value;
                     if (list != null)
                     {
                         list.Clear(); //Empty all 
                     }
                     
-                    ArrayList temp = value;
                     for (int k = 0; k < temp.Count; k++)
                     {
                         // Each incoming item is rebuilt from its interned text, its font and its

@@ -27,46 +27,52 @@ namespace eSettings.View
 
         public string ShowCreatePasswordFlow()
         {
-            CreatePasswordDialog createPasswordDialog = new CreatePasswordDialog();
-            DialogResult result = createPasswordDialog.ShowDialog(this);
-            if (result == DialogResult.OK)
+            using (CreatePasswordDialog createPasswordDialog = new CreatePasswordDialog())
             {
-                return createPasswordDialog.Password;
-            }
-            else
-            {
-                return null;
+                DialogResult result = createPasswordDialog.ShowDialog(this);
+                if (result == DialogResult.OK)
+                {
+                    return createPasswordDialog.Password;
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
         public string[] ShowChangePasswordFlow()
         {
             string[] passwordStrings = new string[2];
-            ChangePasswordDialog changePasswordDialog = new ChangePasswordDialog();
-            DialogResult result = changePasswordDialog.ShowDialog(this);
-            if (result == DialogResult.OK)
+            using (ChangePasswordDialog changePasswordDialog = new ChangePasswordDialog())
             {
-                passwordStrings[0] = changePasswordDialog.OldPassword;
-                passwordStrings[1] = changePasswordDialog.NewPassword;
-                return passwordStrings;
-            }
-            else
-            {
-                return null;
+                DialogResult result = changePasswordDialog.ShowDialog(this);
+                if (result == DialogResult.OK)
+                {
+                    passwordStrings[0] = changePasswordDialog.OldPassword;
+                    passwordStrings[1] = changePasswordDialog.NewPassword;
+                    return passwordStrings;
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
         public string ShowRemovePasswordFlow()
         {
-            RemovePasswordDialog removePasswordDialog = new RemovePasswordDialog();
-            DialogResult result = removePasswordDialog.ShowDialog(this);
-            if (result == DialogResult.OK)
+            using (RemovePasswordDialog removePasswordDialog = new RemovePasswordDialog())
             {
-                return removePasswordDialog.Password;
-            }
-            else
-            {
-                return null;
+                DialogResult result = removePasswordDialog.ShowDialog(this);
+                if (result == DialogResult.OK)
+                {
+                    return removePasswordDialog.Password;
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
@@ -75,7 +81,9 @@ namespace eSettings.View
             eSettingsMessageBox eSettingsMessageBox = new eSettingsMessageBox(this, messageString,
                 titleString, MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand);
 
-            if (eSettingsMessageBox.ShowDialog() == DialogResult.Retry)
+            DialogResult result = eSettingsMessageBox.ShowDialog();
+            eSettingsMessageBox.Dispose();
+            if (result == DialogResult.Retry)
             {
                 return true;
             }
@@ -90,6 +98,7 @@ namespace eSettings.View
                 titleString, MessageBoxButtons.OK, MessageBoxIcon.None);
             
             eSettingsMessageBox.ShowDialog();
+            eSettingsMessageBox.Dispose();
         }
 
         public void ShowErrorMessage(string messageString, string titleString)
@@ -98,6 +107,7 @@ namespace eSettings.View
                 titleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             esettingsMessageBox.ShowDialog();
+            esettingsMessageBox.Dispose();
         }
 
         public Control ControlObject

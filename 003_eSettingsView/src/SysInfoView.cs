@@ -43,6 +43,7 @@ namespace eSettings.View
         private bool assetTagEdited = true;
         private String culture = "en";
         private object syncBlock = new object();
+        private int printItemIndex = 0;
         #endregion
         
         #region Delegate Event
@@ -277,14 +278,16 @@ namespace eSettings.View
 
         public string CreateAssetTag()
         {
-            AssetTagDialog dialog = new AssetTagDialog();
-            if (dialog.ShowDialog() != DialogResult.OK)
+            using (AssetTagDialog dialog = new AssetTagDialog())
             {
-                return null;
-            }
-            else
-            {
-                return dialog.AssetTag;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return null;
+                }
+                else
+                {
+                    return dialog.AssetTag;
+                }
             }
         }
 
@@ -297,14 +300,16 @@ namespace eSettings.View
         }
         public bool ShowRetryMessage(string message, string title)
         {
-            InfoMessageBox infoMessageBox = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
-            if (infoMessageBox.ShowDialog() == DialogResult.Retry)
+            using (InfoMessageBox infoMessageBox = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error))
             {
-                return true;
-            }
-            else
-            {
-                return false;
+                if (infoMessageBox.ShowDialog() == DialogResult.Retry)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
         private void networkBtn_Click(object sender, EventArgs e)
@@ -500,6 +505,7 @@ namespace eSettings.View
                 {
                     PrintDocument printDocument = new PrintDocument();
                     printDocument.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
+                    printItemIndex = 0;
 
                     PrintDialog printPreview = new PrintDialog();
                     printPreview.Document = printDocument;
@@ -522,13 +528,26 @@ namespace eSettings.View
             {
                 PointF currentPoint = new PointF(20, 20);
                 SizeF stringSize;
-                Font style = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point);
+                Font style = boldStyle;
+                int index = 0;
                 foreach (ListViewItem item in this.listView.Items)
                 {
+                    if (index++ < printItemIndex)
+                    {
+                        continue;
+                    }
                     stringSize = e.Graphics.MeasureString(item.SubItems[0].Text, style);
+                    if (currentPoint.Y > 20 && currentPoint.Y + stringSize.Height > e.MarginBounds.Bottom)
+                    {
+                        printItemIndex = index - 1;
+                        e.HasMorePages = true;
+                        return;
+                    }
                     e.Graphics.DrawString(item.SubItems[0].Text, style, brush, currentPoint);
                     currentPoint.Y += stringSize.Height;
                 }
+                printItemIndex = 0;
+                e.HasMorePages = false;
             }
         }
         private void exportBtn_Click(object sender, EventArgs e)
@@ -783,6 +802,8 @@ namespace eSettings.View
             {
                 ReturnItemsToItemPoolProc();
             }
+            this.listView.ResumeLayout();
+            ResumeLayout();
         }
 
 

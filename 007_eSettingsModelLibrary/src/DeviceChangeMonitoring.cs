@@ -3,7 +3,7 @@
  * notifications into DeviceChangeEvent calls. The constructor only records the class name and GUID
  * and starts a worker thread. That thread registers a window class, creates the window, registers
  * it for device interface notifications and then pumps its messages, and monitorProc raises the
- * event from there. Handlers therefore run on the worker thread, not the caller's. Dispose posts a
+ * event from there. Handlers therefore run on the worker thread, not the caller's. Dispose sends a
  * close message, aborts the thread and unregisters the class; the notification handle is released
  * when the window receives its final destroy message.
  */
@@ -37,6 +37,7 @@ namespace eSettings.Model.Library
         readonly Guid classGuid;
 
         Thread createDeviceChangeMonitorWndThread = null;
+        NativeAPI.WndProc wndProc = null;
         #endregion
         
         #region Using Declerations
@@ -64,6 +65,7 @@ namespace eSettings.Model.Library
             this.classGuid = classGuid;
 
             createDeviceChangeMonitorWndThread = new Thread(createDeviceChangeMonitorWnd);
+            createDeviceChangeMonitorWndThread.IsBackground = true;
 
             // The worker thread's UI culture becomes the parent of the caller's, for example "en"
             // for "en-US".
@@ -85,7 +87,7 @@ namespace eSettings.Model.Library
                 //Register WNDCLASS
                 NativeAPI.WNDCLASS wclass = new NativeAPI.WNDCLASS();
                 wclass.style = 0;
-                wclass.lpfnwndproc = new NativeAPI.WndProc(monitorProc);
+                wclass.lpfnwndproc = wndProc = new NativeAPI.WndProc(monitorProc);
                 wclass.cbClsextra = 0;
                 wclass.cbWndExtra = 0;
                 wclass.hInstance = hInst;
@@ -133,14 +135,20 @@ namespace eSettings.Model.Library
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                logger.Debug("[DeviceChangeMonitoring]: Monitor thread ended with exception: " + ex.ToString());
             }
         }
 
         [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern int PostMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+
+        [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+
+        [DllImport("User32.dll", SetLastError = true)]
+        private static extern bool DestroyWindow(IntPtr hWnd);
 
         #region Windows Message Handling
         /// <summary>
@@ -155,17 +163,22 @@ namespace eSettings.Model.Library
             {
                 case 0x0081:
                     return 1;
+                case NativeAPI.WM_CLOSE:
+                    DestroyWindow(new IntPtr(hwnd));
+                    return 0;
                 case 0x0219:
                     switch (wParam)
                     {
                         case 0x8000:
-                            if (DeviceChangeEvent != null)
-                                DeviceChangeEvent(DeviceChangeType.ARRIVAL);
+                            DeviceChangeCallback arrivalHandler = DeviceChangeEvent;
+                            if (arrivalHandler != null)
+                                arrivalHandler(DeviceChangeType.ARRIVAL);
                             break;
 
                         case 0x8004:
-                            if (DeviceChangeEvent != null)
-                                DeviceChangeEvent(DeviceChangeType.REMOVE);
+                            DeviceChangeCallback removeHandler = DeviceChangeEvent;
+                            if (removeHandler != null)
+                                removeHandler(DeviceChangeType.REMOVE);
                             break;
                     }
                     return 1;
@@ -233,7 +246,7 @@ namespace eSettings.Model.Library
         public void Dispose()
         {
             if (wndHandle != IntPtr.Zero)
-                PostMessage(wndHandle, 2, 0, 0);
+                SendMessage(wndHandle, NativeAPI.WM_CLOSE, 0, 0);
 
             if (createDeviceChangeMonitorWndThread != null)
             {

@@ -3,7 +3,8 @@
    - Window classes, windows and posted messages live in this library: a window belongs to the
      thread that created it, GetMessage blocks until a message for that thread (and window) is
      posted, and returns 0 for WM_QUIT or once the window it waits on is destroyed. A posted
-     WM_CLOSE or WM_DESTROY ends the window after its procedure has seen it.
+     WM_CLOSE or WM_DESTROY ends the window after its procedure has seen it; SendMessage calls the
+     procedure directly.
    - Device notifications: RegisterDeviceNotification watches devices.txt of the described machine
      (see devices.h) and posts WM_DEVICECHANGE with DBT_DEVICEARRIVAL or DBT_DEVICEREMOVECOMPLETE
      to the window when the number of present devices with the filter's interface class (or setup
@@ -388,6 +389,18 @@ int PostMessage(void *hWnd, int msg, int wParam, int lParam)
     post_locked(HWND_BASE + w, windows[w].thread, (unsigned int)msg, wParam, lParam);
     pthread_mutex_unlock(&lock);
     return 1;
+}
+
+/* The window procedure runs at once on the calling thread, whichever thread owns the window. */
+intptr_t SendMessage(void *hWnd, int msg, int wParam, int lParam)
+{
+    WNDPROC proc = NULL;
+    int w;
+    pthread_mutex_lock(&lock);
+    if ((w = window_index((intptr_t)hWnd)) >= 0) proc = window_proc(w);
+    pthread_mutex_unlock(&lock);
+    if (!proc) return fail(ERROR_INVALID_WINDOW_HANDLE);
+    return proc((int)(intptr_t)hWnd, msg, wParam, lParam);
 }
 
 void PostQuitMessage(int exitCode)

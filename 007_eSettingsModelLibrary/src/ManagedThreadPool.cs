@@ -263,9 +263,9 @@ namespace eSettings.Model.Library
                     }
                     catch (Exception e)
                     {
-                        // A callback exception is rethrown; the finally block still lowers the
-                        // in-use count, then the exception leaves this worker's loop.
-                        throw e;
+                        // A callback exception is written to the trace output and the worker keeps
+                        // taking items; the finally block still lowers the in-use count.
+                        System.Diagnostics.Trace.WriteLine(e.ToString());
                     }
                 }
                 finally

@@ -237,6 +237,12 @@ namespace eSettings.Model.Library.SMBIOS.Structures
 				case 0x13:
 					this.memoryType = "DDR2";
 					break;
+				case 0x18:
+					this.memoryType = "DDR3";
+					break;
+				case 0x1A:
+					this.memoryType = "DDR4";
+					break;
 				default:
 					this.memoryType = "Unknown";
 					break;

@@ -175,6 +175,10 @@ namespace eSettings.Model.Library
                         // Clears the Present flag set above; Active is untouched and stays false.
                         service.Present = false;
                     }
+                    finally
+                    {
+                        controller.Dispose();
+                    }
                 }
             }
         }

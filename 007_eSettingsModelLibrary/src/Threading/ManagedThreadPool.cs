@@ -301,11 +301,9 @@ namespace eSettings.Model.Library.Threading
 				}			
 				catch(Exception ex) 
 				{
-					// The exception is logged at debug level and rethrown after the finally block
-					// decrements the busy count. It then leaves ProcessQueuedItems and ends this
-					// worker, and no thread is started in its place.
+					// The exception is logged at debug level and the finally block decrements the
+					// busy count. This worker then goes on to the next queued item.
 					logger.Debug("[ManagedThreadPool]: throw exception", ex);
-					throw ex;
 				}
 				finally 
 				{

@@ -86,7 +86,11 @@ namespace eSettings.Model.Library
 
                     if (searcher != null)
                     {
-                        query.callback(searcher.Get());
+                        using (searcher)
+                        using (ManagementObjectCollection results = searcher.Get())
+                        {
+                            query.callback(results);
+                        }
                     }
                 }
                 catch

@@ -24,9 +24,10 @@ namespace eSettings.Model.ComputerInterfaces
 
         public void LocallyHandleUpdateEvent(object sender, UpdateEventArgs e)
         {
-            if (this.updates != null)
+            UpdateEventHandler handler = this.updates;
+            if (handler != null)
             {
-                this.updates(sender,e);
+                handler(sender,e);
             }
         }
 

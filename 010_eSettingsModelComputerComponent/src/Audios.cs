@@ -30,6 +30,11 @@ namespace eSettings.Model.Computer.Component
         private OnChangeNotificationHandler notification;
 
         /// <summary>
+        /// serializes refreshes of the audio device list
+        /// </summary>
+        private readonly object queryLock = new object();
+
+        /// <summary>
         /// Gets audio device
         /// </summary>
         public Collection<IAudio> AudioDevices 
@@ -85,11 +90,14 @@ namespace eSettings.Model.Computer.Component
         public void Invalidate()
         {
             LogWrapper.Debug("[AUDIO] Client requests to refresh audio information");
-            this.Ready = false;
-            this.QueryAudioDevice(true);
-            while (!this.Ready)
+            lock (this.queryLock)
             {
-                System.Threading.Thread.Sleep(5);
+                this.Ready = false;
+                this.QueryAudioDevice(true);
+                while (!this.Ready)
+                {
+                    System.Threading.Thread.Sleep(5);
+                }
             }
 
             if (this.notification != null)
@@ -166,8 +174,11 @@ namespace eSettings.Model.Computer.Component
                 tryTime--;
             }
 
-            this.Ready = false;
-            this.QueryAudioDevice(false);
+            lock (this.queryLock)
+            {
+                this.Ready = false;
+                this.QueryAudioDevice(false);
+            }
             if (this.notification != null)
             {
                 this.notification(this, new UpdateEventArgs(UpdateItem.AUDIO));

@@ -281,7 +281,7 @@ namespace eSettings.Model.Computer.Component
         {
             get 
             {
-                if (uuid == null)
+                if (uuid == null && smbios != null)
                 {
                     StringBuilder sb = new StringBuilder();
                     for (int i = 0; i < smbios.SystemInfo.UUID.Length; i ++)

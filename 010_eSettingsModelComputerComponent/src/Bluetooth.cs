@@ -35,6 +35,7 @@ namespace eSettings.Model.Computer.Component
     {
         Collection<IBluetooth> devices;
         private bool ready;
+        private readonly object queryLock = new object();
 
         /// <summary>
         /// All paired BT device. 
@@ -78,6 +79,7 @@ namespace eSettings.Model.Computer.Component
         /// </summary>
         public void RefreshBluetoothInfo()
         {
+            lock (queryLock)
             if (CheckCurrentState())
             {
                 Ready = false;
@@ -146,7 +148,17 @@ namespace eSettings.Model.Computer.Component
             {
                 LogWrapper.DebugFormat("[BLUETOOTH]: BTW device name {0}", _device.Name);
                 // file the BT information
-                Devices.Add(new Bluetooth(_device.Name));
+                bool add = false;
+                foreach (IBluetooth item in Devices)
+                {
+                    if (item.Name.Equals(_device.Name))
+                    {
+                        add = true;
+                    }
+                }
+
+                if (add == false)
+                    Devices.Add(new Bluetooth(_device.Name));
             }
 
             
@@ -159,6 +171,7 @@ namespace eSettings.Model.Computer.Component
         {
             LogWrapper.Debug("[BLUETOOTH]: Receive device change notification.");
 
+            lock (queryLock)
             if (CheckCurrentState())
             {
                 Collection<IBluetooth> oldBluetooths = new Collection<IBluetooth>(new List<IBluetooth>(Devices));

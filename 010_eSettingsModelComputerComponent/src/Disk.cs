@@ -388,7 +388,15 @@ namespace eSettings.Model.Computer.Component
 
     public void Dispose()
     {
-      disks.Clear();
+      lock ( this )
+      {
+        foreach ( IPhysicalDisk dk in disks )
+        {
+          PhysicalDisk phyDk = dk as PhysicalDisk;
+          if ( phyDk != null ) phyDk.Dispose();
+        }
+        disks.Clear();
+      }
     }
 
 
@@ -422,7 +430,9 @@ namespace eSettings.Model.Computer.Component
         {
           if ( disks[i].Type == type )
           {
+            PhysicalDisk removed = disks[i] as PhysicalDisk;
             this.disks.Remove(disks[i]);
+            if ( removed != null ) removed.Dispose();
             i--;
           }
         }
@@ -492,6 +502,8 @@ namespace eSettings.Model.Computer.Component
             lastIndex = logicalDriveIndex.IndexOf('"');
             logicalDriveIndex = logicalDriveIndex.Remove(lastIndex,logicalDriveIndex.Length-lastIndex); 
 
+            lock ( this )
+            {
             foreach ( PhysicalDisk phyDk in disks )
             {
               if ( phyDk.DiskIndex.Equals(physicalDriveIndex) )
@@ -499,10 +511,12 @@ namespace eSettings.Model.Computer.Component
                 LogicalDisk logicalDisk = new LogicalDisk(logicalDriveIndex);
                 phyDk.Volumes.Add(logicalDisk);
                 logger.Debug(String.Format("[DISK-HD]: found logical disk {0} and add to {1}",logicalDriveIndex, phyDk.DiskIndex));
+                phyDk.DiskFreeSpaceChangedEvent -= new OnChangeNotificationHandler(disk_DiskFreeSpaceChangedEvent);
                 phyDk.DiskFreeSpaceChangedEvent += new OnChangeNotificationHandler(disk_DiskFreeSpaceChangedEvent);
                 phyDk.Ready = true;
                 break;
               }
+            }
             }
           }
           obj.Dispose();
@@ -567,6 +581,8 @@ namespace eSettings.Model.Computer.Component
         }
       }
 
+      lock ( previousOdds )
+      {
       bool isSame = false;
       if ( currentOdds.Count == this.previousOdds.Count )
       {
@@ -627,6 +643,7 @@ namespace eSettings.Model.Computer.Component
         {
           this.IsOddNeedFireChangeEvent = false;
         }
+      }
       }
     }
 

@@ -74,7 +74,7 @@ namespace eSettings.Model.Computer.Component.Drive
 
             WMI.Query(hddQuery, true);
             WMI.Watcher(hddWatcher);
-            System.Threading.ThreadPool.QueueUserWorkItem(ODDQueryCallback, true);
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate(object s) { lock (previousODDs) { ODDQueryCallback(s); } }, true);
 
             oddMonitor = new DeviceChangeMonitor("ODDMonitor", DeviceGUID.GUID_DEVINTERFACE_CDROM_DEVICE);
             oddMonitor.OnDeviceChanges += new DeviceChangeMonitor.DeviceChangeCallback(oddMonitor_OnDeviceChanges);
@@ -201,20 +201,24 @@ namespace eSettings.Model.Computer.Component.Drive
                     t_LogicalName = t_LogicalName.Replace("\"", "");
 
                     //Append Logical Disk into Physical Disk
-                    foreach (PhysicalDisk hddDisk in Disks)
+                    lock (this)
                     {
-                        if (hddDisk.DiskIndex.Equals(t_DiskIndex))
+                        foreach (PhysicalDisk hddDisk in Disks)
                         {
-                            LogicalDisk logical = new LogicalDisk(t_LogicalName);
-                            hddDisk.Volumes.Add(logical);
-                            LogWrapper.DebugFormat("[DISK-HDD]: Find logical disk {0} and add it into {1} volumes", t_LogicalName, hddDisk.DiskIndex);
-
-                            if (monitoringEnabled)
+                            if (hddDisk.DiskIndex.Equals(t_DiskIndex))
                             {
-                                hddDisk.OnHDDFreeSizeChanges += new OnChangeNotificationHandler(disk_OnHDDFreeSizeChanges);
+                                LogicalDisk logical = new LogicalDisk(t_LogicalName);
+                                hddDisk.Volumes.Add(logical);
+                                LogWrapper.DebugFormat("[DISK-HDD]: Find logical disk {0} and add it into {1} volumes", t_LogicalName, hddDisk.DiskIndex);
+
+                                if (monitoringEnabled)
+                                {
+                                    hddDisk.OnHDDFreeSizeChanges -= new OnChangeNotificationHandler(disk_OnHDDFreeSizeChanges);
+                                    hddDisk.OnHDDFreeSizeChanges += new OnChangeNotificationHandler(disk_OnHDDFreeSizeChanges);
+                                }
+                                hddDisk.Ready = true;
+                                break;
                             }
-                            hddDisk.Ready = true;
-                            break;
                         }
                     }
 
@@ -366,7 +370,10 @@ namespace eSettings.Model.Computer.Component.Drive
             }
 
             IsOddNeedFireChangeEvent = true;
-            ODDQueryCallback(false);
+            lock (previousODDs)
+            {
+                ODDQueryCallback(false);
+            }
 
             if (IsOddNeedFireChangeEvent && OnChangeNotification != null)
             {

@@ -80,9 +80,12 @@ namespace eSettings.Model.Computer.Component
         {
             LogWrapper.DebugFormat("[MODEM] Client requests to invalidate modem information");
             this.Ready = false;
-            if (ModemDevices.Count > 0)
+            lock (this)
             {
-                ModemDevices.Clear();
+                if (ModemDevices.Count > 0)
+                {
+                    ModemDevices.Clear();
+                }
             }
             this.QueryModemDevice();
 
@@ -184,9 +187,13 @@ namespace eSettings.Model.Computer.Component
                 cnt--;
             }
 
-            if (ModemDevices.Count > 0)
+            this.Ready = false;
+            lock (this)
             {
-                ModemDevices.Clear();
+                if (ModemDevices.Count > 0)
+                {
+                    ModemDevices.Clear();
+                }
             }
 
             QueryProc(null);

@@ -75,11 +75,8 @@ namespace eSettings.Model.Computer.Component
            
             enabled = false;
 
-            // Clean the collection
-            if (PortDevices.Count > 0)
-            {
-                PortDevices.Clear();
-            }
+            // Fill a fresh collection and publish it once complete
+            Collection<IPort> devices = new Collection<IPort>();
 
             Port eachPort;
             foreach (Device _device in classPorts.Devices)
@@ -111,7 +108,7 @@ namespace eSettings.Model.Computer.Component
                                 LogWrapper.DebugFormat("[ParallelPorts]: Device name = {0}", eachPort.Name);
                                 LogWrapper.DebugFormat("[ParallelPorts]: Device status = {0}", eachPort.Status.ToString());
 
-                                PortDevices.Add(eachPort);
+                                devices.Add(eachPort);
                             }
                         }
                     }
@@ -121,6 +118,8 @@ namespace eSettings.Model.Computer.Component
                     }
                 }
             }
+
+            parallelPortDevices = devices;
 
             LogWrapper.DebugFormat("[ParallelPorts]: devices.Count = {0}", PortDevices.Count);
              

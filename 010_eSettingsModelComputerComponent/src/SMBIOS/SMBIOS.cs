@@ -497,7 +497,7 @@ namespace eSettings.Model.Computer.Component.SMBIOS
             }
             oemInfoReady = true;
             ReadyControl(CounterControlOperation.Decrease);
-            LogWrapper.DebugFormat("[SMBIOS]: Chipset name = {0}", chipsetInfo.ChipsetName);
+            LogWrapper.DebugFormat("[SMBIOS]: Chipset name = {0}", chipsetInfo != null ? chipsetInfo.ChipsetName : null);
             LogWrapper.InfoFormat("[SMBIOS]: End to parsie OEM chipset information, readyCounter = {0}", readyCounter.ToString());
         }
 

@@ -42,9 +42,9 @@ namespace eSettings.Model.Computer.Component.SMBIOS
         TYPE037 = 37,
         TYPE038 = 38,
         TYPE039 = 39,
-        TYPE126 = 40,
+        TYPE126 = 126,
         TYPE127 = 127,
-        TYPE131 = 128,
+        TYPE131 = 131,
         
     }
 }

@@ -891,11 +891,14 @@ namespace eSettings.Model.Computer
          {            
              LogWrapper.DebugFormat("[COMPUTER] Receives SessionSwitch event");
 
-             foreach (UpdateItem updateItem in PendingUpdateItems)
+             lock (syncBlock)
              {
-                 NotifyClient(new UpdateEventArgs(updateItem));
+                 foreach (UpdateItem updateItem in PendingUpdateItems)
+                 {
+                     NotifyClient(new UpdateEventArgs(updateItem));
+                 }
+                 PendingUpdateItems.Clear();
              }
-             PendingUpdateItems.Clear();
         }
 
         /// <summary>
@@ -910,7 +913,10 @@ namespace eSettings.Model.Computer
                || e.UpdateItem == UpdateItem.CPUTJMAX
                || e.UpdateItem == UpdateItem.CPUTTDP)
             {
-                PendingUpdateItems.Add(e.UpdateItem);
+                lock (syncBlock)
+                {
+                    PendingUpdateItems.Add(e.UpdateItem);
+                }
             }
             else
             {

@@ -187,6 +187,7 @@ namespace eSettings.Model.Computer.Component.Sensor
         }
 
         private Thread sensorMonitorThread = null;
+        private bool disposed = false;
         private int sensorMonitorThreadInterval = 5000;
 
         public Sensor()
@@ -233,8 +234,14 @@ namespace eSettings.Model.Computer.Component.Sensor
                         numberOfTemp = 3;
                         numberOfTacho = 3;
                         InitSensorsCollection();
-                        sensorMonitorThread = new Thread(new ThreadStart(ITEMonitorProc));
-                        sensorMonitorThread.Start();
+                        lock (this)
+                        {
+                            if (!disposed)
+                            {
+                                sensorMonitorThread = new Thread(new ThreadStart(ITEMonitorProc));
+                                sensorMonitorThread.Start();
+                            }
+                        }
                         LogWrapper.Info("[SENSOR]: Succeed to start ITE sensor monitoring thread");
                         return;
                     }
@@ -260,8 +267,14 @@ namespace eSettings.Model.Computer.Component.Sensor
                         numberOfTemp = 4;
                         numberOfTacho = 4;
                         InitSensorsCollection();
-                        sensorMonitorThread = new Thread(new ThreadStart(SMSCMonitorProc));
-                        sensorMonitorThread.Start();
+                        lock (this)
+                        {
+                            if (!disposed)
+                            {
+                                sensorMonitorThread = new Thread(new ThreadStart(SMSCMonitorProc));
+                                sensorMonitorThread.Start();
+                            }
+                        }
                         LogWrapper.Info("[SENSOR]: Succueed to start SMSC sensor monitoring thread");
                         return;
                     case SensorReturn.SD_PORTIO_FAILED:
@@ -328,7 +341,10 @@ namespace eSettings.Model.Computer.Component.Sensor
 
             while (true)
             {
-                sd_get_sensor_data(SD_ALL_FLAG, ref sensordata);
+                if ((SensorReturn)sd_get_sensor_data(SD_ALL_FLAG, ref sensordata) != SensorReturn.SD_SUCCESS)
+                {
+                    sensordata = new SensorData();
+                }
                 lock (this)
                 {
                     invalid_cnt = 13;
@@ -656,8 +672,10 @@ namespace eSettings.Model.Computer.Component.Sensor
         #region IDisposable Members
 
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Dispose()
         {
+            disposed = true;
             if (sensorMonitorThread != null)
             {
                 sensorMonitorThread.Abort();
@@ -809,7 +827,19 @@ namespace eSettings.Model.Computer.Component.Sensor
                         return false;
                     }
 
-                    return ITEIOWrapper_64.Check_ITE_Chip();
+                    bool found = false;
+                    try
+                    {
+                        found = ITEIOWrapper_64.Check_ITE_Chip();
+                    }
+                    finally
+                    {
+                        if (!found)
+                        {
+                            ITEIOWrapper.Remove_ITEIO();
+                        }
+                    }
+                    return found;
                 }
             }
 

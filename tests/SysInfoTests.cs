@@ -179,6 +179,31 @@ namespace eSettings.Tests
         }
 
         [Fact]
+        public void PrintGoesOnToANewPageWhereTheRowsReachTheBottomMargin()
+        {
+            Machine.Create();
+            Computer computer = Machine.ReadyComputer();
+            using (Form host = new Form())
+            using (System.Drawing.Bitmap paper = new System.Drawing.Bitmap(850, 1100))
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(paper))
+            {
+                SysInfoViewEx view = Open(host, computer);
+                MethodInfo printPage = typeof(SysInfoViewEx).GetMethod("printDocument_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance);
+                int pages = 0;
+                System.Drawing.Printing.PrintPageEventArgs page;
+                do
+                {
+                    page = new System.Drawing.Printing.PrintPageEventArgs(graphics, new System.Drawing.Rectangle(100, 100, 650, 100),
+                        new System.Drawing.Rectangle(0, 0, 850, 1100), null);
+                    printPage.Invoke(view, new object[] { null, page });
+                    pages++;
+                } while (page.HasMorePages && pages < 100);
+                // The Summary rows do not fit above a bottom margin at 200, and every page ends.
+                Assert.InRange(pages, 2, 99);
+            }
+        }
+
+        [Fact]
         public void ViewNetworkConnectionsRunsTheNetworkConnectionsCommand()
         {
             string dir = Machine.Create();

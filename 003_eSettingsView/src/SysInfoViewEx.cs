@@ -47,6 +47,7 @@ namespace eSettings.View
         private bool isNB = true;
         private bool assetTagEdited = true;
         private string culture = "en";
+        private int printItemIndex = 0;
         #endregion
 
         #region event
@@ -332,12 +333,14 @@ namespace eSettings.View
 
         public string CreateAssetTag()
         {
-            AssetTagDialog dialog = new AssetTagDialog();
-            if (dialog.ShowDialog() != DialogResult.OK)
+            using (AssetTagDialog dialog = new AssetTagDialog())
             {
-                return null;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return null;
+                }
+                return dialog.AssetTag;
             }
-            return dialog.AssetTag;
         }
 
         private void assetTagBtn_Click(object sender, EventArgs e)
@@ -350,11 +353,12 @@ namespace eSettings.View
 
         public bool ShowRetryMessage(string message, string title)
         {
-            InfoMessageBox errorDialog = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
-
-            if (errorDialog.ShowDialog() == DialogResult.Retry)
+            using (InfoMessageBox errorDialog = new InfoMessageBox(title, message, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error))
             {
-                return true;
+                if (errorDialog.ShowDialog() == DialogResult.Retry)
+                {
+                    return true;
+                }
             }
             return false;
         }
@@ -566,6 +570,7 @@ namespace eSettings.View
 
                 PrintDocument pdoc = new PrintDocument();
                 pdoc.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
+                printItemIndex = 0;
 
                 PrintDialog printDialog = new PrintDialog();
                 printDialog.Document = pdoc;
@@ -587,15 +592,27 @@ namespace eSettings.View
             {
                 PointF itemPoint = new PointF(20.0F, 20.0F);
 
-                Font font = new Font("Segoe UI", 9, FontStyle.Bold, GraphicsUnit.Point);
+                Font font = boldStyle;
+                int index = 0;
 
                 foreach (ListViewItem item in listView.Items)
                 {
+                    if (index++ < printItemIndex)
+                        continue;
+
                     SizeF sizeF = e.Graphics.MeasureString(item.SubItems[0].Text, font);
+                    if (itemPoint.Y > 20.0F && itemPoint.Y + sizeF.Height > e.MarginBounds.Bottom)
+                    {
+                        printItemIndex = index - 1;
+                        e.HasMorePages = true;
+                        return;
+                    }
 
                     e.Graphics.DrawString(item.SubItems[0].Text, font, blackBrush, itemPoint);
                     itemPoint.Y = itemPoint.Y + sizeF.Height;
                 }
+                printItemIndex = 0;
+                e.HasMorePages = false;
             }
         }
 
@@ -806,6 +823,9 @@ namespace eSettings.View
                 this.Invoke(ReturnItemsToItemPool);
             else
                 ReturnItemsToItemPoolProc();
+
+            listView.ResumeLayout();
+            this.ResumeLayout();
         }
         #endregion
 

@@ -561,6 +561,7 @@ namespace eSettings.Model.Library
             // Window creation, notification registration and the message loop all run on this
             // thread, since a window receives messages only on the thread that created it.
             deviceChangeMonitorThread = new System.Threading.Thread(this.CreateDeviceChangeMonitorWnd);
+            deviceChangeMonitorThread.IsBackground = true;
             deviceChangeMonitorThread.Start();
         }
 
@@ -634,21 +635,25 @@ namespace eSettings.Model.Library
                     // Returning nonzero lets window creation continue; returning 0 here would make
                     // CreateWindowEx fail.
                     return 1;
+                case NativeAPI.WM_CLOSE:
+                    NativeAPI.DestroyWindow(new IntPtr(hwnd));
+                    return 0;
                 case 0x0219: //WM_DEVICECHANGE
                     // Only arrival and removal-complete raise the event; other device-change codes
                     // are ignored but still answered with 1.
+                    DeviceChangeCallback handler = OnDeviceChanges;
                     switch (wParam)
                     {
                         case 0x8000: //DBT_DEVICEARRIVAL
-                            if (OnDeviceChanges != null)
+                            if (handler != null)
                             {
-                                OnDeviceChanges();
+                                handler();
                             }
                             break;
                         case 0x8004: //DBT_DEVICEREMOVECOMPLETE
-                            if (OnDeviceChanges != null)
+                            if (handler != null)
                             {
-                                OnDeviceChanges();
+                                handler();
                             }
                             break;
                     }
@@ -708,7 +713,7 @@ namespace eSettings.Model.Library
         }
 
         /// <summary>
-        /// Posts WM_CLOSE to the window, aborts the monitor thread and unregisters the window
+        /// Sends WM_CLOSE to the window, aborts the monitor thread and unregisters the window
         /// class. Each step is guarded, so Dispose also runs when the thread never created a window
         /// or never registered the class.
         /// </summary>
@@ -716,7 +721,7 @@ namespace eSettings.Model.Library
         {
             if (wndHandle != IntPtr.Zero)
             {
-                NativeAPI.PostMessage(wndHandle, NativeAPI.WM_CLOSE, 0, 0);
+                NativeAPI.SendMessage(wndHandle, NativeAPI.WM_CLOSE, 0, 0);
             }
             if (deviceChangeMonitorThread != null)
             {

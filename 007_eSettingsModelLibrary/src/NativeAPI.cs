@@ -15,7 +15,7 @@ namespace eSettings.Model.Library
     {
         #region Window class and messages (user32)
         /// <summary>
-        /// Window procedure of a native window; the monitors handle WM_NCCREATE, WM_DEVICECHANGE
+        /// Window procedure of a native window; the monitors handle WM_NCCREATE, WM_CLOSE, WM_DEVICECHANGE
         /// and WM_NCDESTROY.
         /// </summary>
         public delegate int WndProc(int hwnd, int message, int wParam, int lParam);
@@ -79,6 +79,12 @@ namespace eSettings.Model.Library
 
         [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern bool PostMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+
+        [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern bool DestroyWindow(IntPtr hWnd);
         #endregion
 
         #region System information (kernel32, user32)

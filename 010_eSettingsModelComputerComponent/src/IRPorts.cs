@@ -127,11 +127,8 @@ namespace eSettings.Model.Computer.Component
             DeviceClass deviceClass = new DeviceClass(DeviceGUID.Infrared);
             enabled = false;
 
-            //if we have lists, clear it.
-            if (PortDevices.Count > 0)
-            {
-                PortDevices.Clear();
-            }
+            // Fill a fresh collection and publish it once complete
+            Collection<IPort> devices = new Collection<IPort>();
 
             //creates port object
             Port portDevice;
@@ -154,9 +151,11 @@ namespace eSettings.Model.Computer.Component
 
                 LogWrapper.DebugFormat("[IRPorts]: Device name = {0}", portDevice.Name);
                 LogWrapper.DebugFormat("[IRPorts]: Device status = {0}", portDevice.Status.ToString());
-                PortDevices.Add(portDevice);
+                devices.Add(portDevice);
             }
             
+            irPortDevices = devices;
+
             LogWrapper.DebugFormat("[IRPorts]: devices.Count = {0}", PortDevices.Count);
             Ready = true;
             LogWrapper.InfoFormat("[IRPorts]: End to retrieve IR port information from SetupAPI");

@@ -119,11 +119,8 @@ namespace eSettings.Model.Computer.Component
             DeviceClass deviceClass = new DeviceClass(DeviceGUID.Ports);
             enabled = false;
 
-            //if we have lists, clear it.
-            if (PortDevices.Count > 0)
-            {
-                PortDevices.Clear();
-            }
+            // Fill a fresh collection and publish it once complete
+            Collection<IPort> devices = new Collection<IPort>();
 
             //creates port object
             Port portDevice;
@@ -152,7 +149,7 @@ namespace eSettings.Model.Computer.Component
                             }
                             LogWrapper.DebugFormat("[SerialPorts]: Device name = {0}", portDevice.Name);
                             LogWrapper.DebugFormat("[SerialPorts]: Device status = {0}", portDevice.Status.ToString());
-                            PortDevices.Add(portDevice);
+                            devices.Add(portDevice);
                         }
                     }
                     catch (Exception e)
@@ -161,6 +158,8 @@ namespace eSettings.Model.Computer.Component
                     }
                 }
             }
+
+            serialPortDevices = devices;
 
             LogWrapper.DebugFormat("[SerialPorts]: devices.Count = {0}", PortDevices.Count);
             Ready = true;

@@ -126,15 +126,15 @@ namespace eSettings.View
                     // accepts it.
                     string selectedItem = listBox.Items[selectedIndex].ToString();
                     this.DoDragDrop(selectedItem, DragDropEffects.Copy | DragDropEffects.Move);
+                    dragIndex = -1;
                 }
             }
         }
 
         private void listBox_DragEnter(object sender, DragEventArgs e)
         {
-            // Only text data, such as the entry text sent from listBox_MouseDown, is accepted, and
-            // always as a move.
-            if (e.Data.GetDataPresent(DataFormats.Text))
+            // Only the entry text sent from listBox_MouseDown is accepted, and always as a move.
+            if (dragIndex != -1 && e.Data.GetDataPresent(DataFormats.Text))
                 e.Effect = DragDropEffects.Move;
             else
                 e.Effect = DragDropEffects.None;

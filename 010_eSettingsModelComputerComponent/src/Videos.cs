@@ -41,6 +41,12 @@ namespace eSettings.Model.Computer.Component
         }
 
         private bool ready = false;
+
+        /// <summary>
+        /// serializes refreshes of the video device list
+        /// </summary>
+        private readonly object queryLock = new object();
+
         public bool Ready
         {
             get { lock (syncBlock) return this.ready; }
@@ -52,11 +58,14 @@ namespace eSettings.Model.Computer.Component
         public void Invalidate()
         {
             LogWrapper.DebugFormat("[VIDEO] Client requests to invalidate video information");
-            this.Ready = false;
-            this.QueryVideoDevice(true);
-            while (this.Ready == false)
+            lock (this.queryLock)
             {
-                System.Threading.Thread.Sleep(5);
+                this.Ready = false;
+                this.QueryVideoDevice(true);
+                while (this.Ready == false)
+                {
+                    System.Threading.Thread.Sleep(5);
+                }
             }
             
             if (this.OnChangeNotification != null)
@@ -261,9 +270,12 @@ namespace eSettings.Model.Computer.Component
                 cnt--;
             }
 
-            this.Ready = false;
+            lock (this.queryLock)
+            {
+                this.Ready = false;
 
-            this.QueryVideoDevice(false);
+                this.QueryVideoDevice(false);
+            }
 
             // Send change notification to clients
             if (this.OnChangeNotification != null)

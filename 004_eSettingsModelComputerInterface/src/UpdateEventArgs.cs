@@ -38,8 +38,9 @@ namespace eSettings.Model.ComputerInterface
 		public void ServerSideUpdateEventProc(  object sender , UpdateEventArgs args )
 		{
 			// With no subscribers the event is null, and raising it would throw.
-			if( OnUpdateEvent != null ) {
-				OnUpdateEvent( sender , args ) ;
+			UpdateEventHandler handler = OnUpdateEvent ;
+			if( handler != null ) {
+				handler( sender , args ) ;
 			}
 		}
 		

@@ -507,10 +507,10 @@ namespace eSettings.View
                     printDocument.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
                     printItemIndex = 0;
 
-                    PrintDialog printPreview = new PrintDialog();
-                    printPreview.Document = printDocument;
-                    printPreview.UseEXDialog = true;
-                    if (printPreview.ShowDialog() == DialogResult.OK)
+                    PrintDialog printDialog = new PrintDialog();
+                    printDialog.Document = printDocument;
+                    printDialog.UseEXDialog = true;
+                    if (printDialog.ShowDialog() == DialogResult.OK)
                     {
                         if (printDocument.PrintController != null && printDocument.PrinterSettings != null)
                             printDocument.Print();
@@ -570,7 +570,7 @@ namespace eSettings.View
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 bool append = false;
-                bool summaryPage = false;
+                bool subItem = false;
                 using (StreamWriter outputFile = new StreamWriter(saveFileDialog.FileName, append, System.Text.Encoding.UTF8))
                 {
                     outputFile.WriteLine(title);
@@ -581,16 +581,16 @@ namespace eSettings.View
                         //save to file
                         if (null != tag)
                         {
-                            string str = summaryPage ? String.Format("      {0}", item.Text) : item.Text;
+                            string str = subItem ? String.Format("      {0}", item.Text) : item.Text;
                             outputFile.WriteLine(str);
 
                             if (ItemType.SubTitle == tag.Type)
                             {
-                                summaryPage = true;
+                                subItem = true;
                             }
-                            else if (summaryPage)
+                            else if (subItem)
                             {
-                                summaryPage = false;
+                                subItem = false;
                             }
                         }
                     }

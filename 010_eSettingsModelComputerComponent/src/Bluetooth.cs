@@ -130,16 +130,16 @@ namespace eSettings.Model.Computer.Component
             {
                 LogWrapper.DebugFormat("[BLUETOOTH]: standard BT device name {0}", _device.Name);
                 // file the BT information
-                bool add = false;
+                bool alreadyListed = false;
                 foreach (IBluetooth item in Devices)
                 {
                     if (item.Name.Equals(_device.Name))
                     {
-                        add = true;
+                        alreadyListed = true;
                     }
                 }
                 
-                if (add == false) 
+                if (alreadyListed == false) 
                     Devices.Add(new Bluetooth(_device.Name));
             }
 
@@ -148,16 +148,16 @@ namespace eSettings.Model.Computer.Component
             {
                 LogWrapper.DebugFormat("[BLUETOOTH]: BTW device name {0}", _device.Name);
                 // file the BT information
-                bool add = false;
+                bool alreadyListed = false;
                 foreach (IBluetooth item in Devices)
                 {
                     if (item.Name.Equals(_device.Name))
                     {
-                        add = true;
+                        alreadyListed = true;
                     }
                 }
 
-                if (add == false)
+                if (alreadyListed == false)
                     Devices.Add(new Bluetooth(_device.Name));
             }
 

@@ -284,7 +284,7 @@ namespace eSettings.Model.Computer.Component.Drive
                 }
             }
 
-            bool drv_chkdrv = false;
+            bool oddListUnchanged = false;
             if (odds.Count == previousODDs.Count)
             {
                 int counter = odds.Count;
@@ -303,12 +303,12 @@ namespace eSettings.Model.Computer.Component.Drive
 
                 if (counter == 0)
                 {
-                    drv_chkdrv = true;
+                    oddListUnchanged = true;
                 }
             }
             //end detect
 
-            if (!drv_chkdrv || firstTime)
+            if (!oddListUnchanged || firstTime)
             {
                 LogWrapper.InfoFormat("[DISK-ODD]: Start to retrieve ODD information from SetupDi");
 

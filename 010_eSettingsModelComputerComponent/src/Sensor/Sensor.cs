@@ -337,7 +337,7 @@ namespace eSettings.Model.Computer.Component.Sensor
             Voltage v = null;
             Temperature t = null;
             Tachometer tacho = null;
-            int invalid_cnt;
+            int validCount;
 
             while (true)
             {
@@ -347,7 +347,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                 }
                 lock (this)
                 {
-                    invalid_cnt = 13;
+                    validCount = 13;
                     v = (Voltage)this.Voltages[0];
                     if (v != null)
                     {
@@ -357,7 +357,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -370,7 +370,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -383,7 +383,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -396,7 +396,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -409,7 +409,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -422,7 +422,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -435,7 +435,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -448,7 +448,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -461,7 +461,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -474,7 +474,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -487,7 +487,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -500,7 +500,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
 
@@ -513,7 +513,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                         }
                         else
                         {
-                            invalid_cnt--;
+                            validCount--;
                         }
                     }
                 }
@@ -523,7 +523,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                     this.Ready = true;
                 }
 
-                if (invalid_cnt > 0)
+                if (validCount > 0)
                 {
                     if (this.changeHandler != null)
                     {
@@ -531,7 +531,7 @@ namespace eSettings.Model.Computer.Component.Sensor
                     }
                 }
 
-                if (invalid_cnt == 0)
+                if (validCount == 0)
                 {
                     sensorMonitorThreadInterval *= 2;                         // gradually increase the interval until it is larger than 60 second then stop the thread and remove itself
                     if (sensorMonitorThreadInterval > 60000)

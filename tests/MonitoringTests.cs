@@ -14,7 +14,7 @@ using TabPage = eSettings.View.TabPage;
 
 namespace eSettings.Tests
 {
-    /// <summary>Jobs 9 (Monitoring pages) and 10 (updates pushed from the model reach the open page).</summary>
+    /// <summary>The monitoring pages, and updates pushed from the model that reach the open page.</summary>
     [Collection("machine")]
     public class MonitoringTests
     {

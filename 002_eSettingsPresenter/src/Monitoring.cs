@@ -1205,7 +1205,7 @@ namespace eSettings.Presenter
         private void UpdateHDDSummary()
         {
             try
-            {   //  Modify for CR DSBD00005149.
+            {
                 IDrive drive = computer.Drive;
                 int noOfAbnormalHDDs = 0;
                 for (int i = 0; i < drive.Disks.Count; i++)

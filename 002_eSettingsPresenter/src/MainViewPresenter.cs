@@ -70,7 +70,7 @@ namespace eSettings.Presenter
                     }
 
                     sysInfoView.Disposed += new EventHandler(sysInfoView_Disposed);
-                    SysInfo si = new SysInfo(sysInfoView, computer);
+                    new SysInfo(sysInfoView, computer);
                 }
                 
                 return sysInfoView;
@@ -87,7 +87,7 @@ namespace eSettings.Presenter
                 {
                     bootOptionsView = new BootOptionsView();
                     bootOptionsView.Disposed += new EventHandler(bootOptionsView_Disposed);
-                    BootOptions bo = new BootOptions(bootOptionsView, computer);
+                    new BootOptions(bootOptionsView, computer);
                 }
 
                 return bootOptionsView;
@@ -104,7 +104,7 @@ namespace eSettings.Presenter
                 {
                     biosPasswordsView = new BIOSPasswordsView();
                     biosPasswordsView.Disposed += new EventHandler(biosPasswordsView_Disposed);
-                    BIOSPasswords bp = new BIOSPasswords(biosPasswordsView, computer);
+                    new BIOSPasswords(biosPasswordsView, computer);
                 }
 
                 return biosPasswordsView;
@@ -129,7 +129,7 @@ namespace eSettings.Presenter
                     }
 
                     monitoringView.Disposed += new EventHandler(monitoringView_Disposed);
-                    Monitoring ms = new Monitoring(monitoringView, computer);
+                    new Monitoring(monitoringView, computer);
                 }
 
                 return monitoringView;

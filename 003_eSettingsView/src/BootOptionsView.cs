@@ -52,8 +52,7 @@ namespace eSettings.View
         {
             set
             {
-                bool isnb = (value == true) ? true : false;
-                powerOnOptionsTitleLabel.Visible = bottomLinePanel.Visible = fastBootCheckBox.Visible = isnb;
+                powerOnOptionsTitleLabel.Visible = bottomLinePanel.Visible = fastBootCheckBox.Visible = value;
             }
         }
 

@@ -556,7 +556,6 @@ namespace eSettings.View
         }
         private void Export()
         {
-            PageState.ToString();
             String title = GetNameStringResource(PageState);
             SaveFileDialog saveFileDialog = new SaveFileDialog();
 

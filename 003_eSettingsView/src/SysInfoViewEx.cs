@@ -623,7 +623,6 @@ namespace eSettings.View
 
         private void Export()
         {
-            var temp = this.PageState.ToString();
             string resource = GetNameStringResource(this.PageState);
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();

@@ -328,8 +328,7 @@ namespace eSettings.Plugin
             get
             {
                 logger.Info("getting function buttons");
-                var funcBtns= mainViewPresenter.AppFuncBtns;
-                return funcBtns;
+                return mainViewPresenter.AppFuncBtns;
             }
         }
 

@@ -242,12 +242,7 @@ namespace eSettings.Model.Computer.Component
             get
             {
                 LogWrapper.DebugFormat("[BIOS]: try to get boot sequence");
-                int[] re = INT15.GetBootSequence();
-                if (re != null)
-                {
-                    return re;
-                }
-                return null;
+                return INT15.GetBootSequence();
             }
             set
             {

@@ -90,9 +90,9 @@ namespace eSettings.Presenter
 
             if (isWDDMDriver)
             {
-                dvMemorySize = FixupDedicatedVideoMemory((long)(IntPtr)DirectX10Wrapper.GetDedicatedVideoMemory());
-                dsMemorySize = (long)(IntPtr)DirectX10Wrapper.GetDedicatedSystemMemory() / (1024 * 1024);
-                ssMemorySize = (long)(IntPtr)DirectX10Wrapper.GetSharedSystemMemory() / (1024 * 1024);
+                dvMemorySize = FixupDedicatedVideoMemory((long)DirectX10Wrapper.GetDedicatedVideoMemory());
+                dsMemorySize = (long)DirectX10Wrapper.GetDedicatedSystemMemory() / (1024 * 1024);
+                ssMemorySize = (long)DirectX10Wrapper.GetSharedSystemMemory() / (1024 * 1024);
             }
 
             long totalSize = dsMemorySize + dvMemorySize + ssMemorySize;

@@ -184,7 +184,7 @@ namespace eSettings.View
                 {
                     // Each case gives the page at that position its pressed image and the other
                     // three their normal image, then reports the matching TabPage value.
-                    case 0:
+                    case (int)TabPage.SYSINFO:
                         sysInfoTagPage.TabImage = MainViewResource.SystemInformation_P;
                         bootOptionsTabPage.TabImage = MainViewResource.BootOptions_N;
                         biosPasswordsTagPage.TabImage = MainViewResource.Security_N;
@@ -192,7 +192,7 @@ namespace eSettings.View
                         onTabPageChanges(sender, TabPage.SYSINFO);
 
                         break;
-                    case 1:
+                    case (int)TabPage.BOOTOPTIONS:
                         sysInfoTagPage.TabImage = MainViewResource.SystemInformation_N;
                         bootOptionsTabPage.TabImage = MainViewResource.BootOptions_P;
                         biosPasswordsTagPage.TabImage = MainViewResource.Security_N;
@@ -200,7 +200,7 @@ namespace eSettings.View
                         onTabPageChanges(sender, TabPage.BOOTOPTIONS);
 
                         break;
-                    case 2:
+                    case (int)TabPage.BIOSPASSWORDS:
                         sysInfoTagPage.TabImage = MainViewResource.SystemInformation_N;
                         bootOptionsTabPage.TabImage = MainViewResource.BootOptions_N;
                         biosPasswordsTagPage.TabImage = MainViewResource.Security_P;
@@ -208,7 +208,7 @@ namespace eSettings.View
                         onTabPageChanges(sender, TabPage.BIOSPASSWORDS);
 
                         break;
-                    case 3:
+                    case (int)TabPage.MONITORING:
                         sysInfoTagPage.TabImage = MainViewResource.SystemInformation_N;
                         bootOptionsTabPage.TabImage = MainViewResource.BootOptions_N;
                         biosPasswordsTagPage.TabImage = MainViewResource.Security_N;

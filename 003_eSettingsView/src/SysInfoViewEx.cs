@@ -94,7 +94,7 @@ namespace eSettings.View
         {
             get
             {
-                return (Control)this;
+                return this;
             }
         }
 

@@ -199,9 +199,8 @@ namespace eSettings.Model.Library
             NativeAPI.DevNotification.DEV_BROADCAST_DEVICEINTERFACE devBroadcastDeviceInterface = new NativeAPI.DevNotification.DEV_BROADCAST_DEVICEINTERFACE();
 
             devBroadcastDeviceInterface.dbcc_size = Marshal.SizeOf(devBroadcastDeviceInterface);
-            // 5 is DBT_DEVTYP_DEVICEINTERFACE, so the filter matches devices that expose the
-            // interface class in dbcc_classguid.
-            devBroadcastDeviceInterface.dbcc_devicetype = 5;
+            // The filter matches devices that expose the interface class in dbcc_classguid.
+            devBroadcastDeviceInterface.dbcc_devicetype = NativeAPI.DevNotification.DBT_DEVTYP_DEVICEINTERFACE;
             devBroadcastDeviceInterface.dbcc_reserved = 0;
             devBroadcastDeviceInterface.dbcc_classguid = this.classGuid;
             devBroadcastDeviceInterface.dbcc_name = 0;
@@ -213,12 +212,11 @@ namespace eSettings.Model.Library
                                    devBroadcastDeviceInterfacePtr,
                                    true);
 
-            // Flag 0 is DEVICE_NOTIFY_WINDOW_HANDLE, so notifications arrive as messages to this
-            // window.
+            // Notifications arrive as messages to this window.
             deviceNotificationHandle =
                     NativeAPI.DevNotification.RegisterDeviceNotification(handle,
                                                                           devBroadcastDeviceInterfacePtr,
-                                                                          0);
+                                                                          NativeAPI.DevNotification.DEVICE_NOTIFY_WINDOW_HANDLE);
             Marshal.FreeHGlobal(devBroadcastDeviceInterfacePtr);
 
             // set result string

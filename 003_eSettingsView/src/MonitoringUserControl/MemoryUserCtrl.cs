@@ -16,7 +16,7 @@ using System.ComponentModel;
 
     public class MemoryUserCtrl : Framework.UIComponent.UserControl
     {
-        public Control Instance => (Control)this;
+        public Control Instance => this;
 
         /// <summary>
         /// The getter returns the label's current Text, not a separately stored number.

@@ -23,7 +23,7 @@ namespace eSettings.View.MonitoringUserControl
         /// <summary>
         /// Returns this same object viewed as Control; no wrapper or copy is made.
         /// </summary>
-        public Control Instance => (Control)this;
+        public Control Instance => this;
 
         /// <summary>
         /// Write-only: the range text goes straight to the limit label and cannot be read back

@@ -180,7 +180,7 @@ namespace eSettings.Model.Computer.Component.SMBIOS
 
         private static ulong GetQWord(SMBIOSStructure structure, int offset)
         {
-            return (ulong)GetByteValue(structure, offset, 8);
+            return GetByteValue(structure, offset, 8);
         }
 
         private byte[] GetSMBIOSFormattedSection(int offset, int length)

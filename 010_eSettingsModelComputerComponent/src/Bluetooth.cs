@@ -130,16 +130,7 @@ namespace eSettings.Model.Computer.Component
             {
                 LogWrapper.DebugFormat("[BLUETOOTH]: standard BT device name {0}", _device.Name);
                 // file the BT information
-                bool alreadyListed = false;
-                foreach (IBluetooth item in Devices)
-                {
-                    if (item.Name.Equals(_device.Name))
-                    {
-                        alreadyListed = true;
-                    }
-                }
-                
-                if (alreadyListed == false) 
+                if (!IsListed(_device.Name))
                     Devices.Add(new Bluetooth(_device.Name));
             }
 
@@ -148,16 +139,7 @@ namespace eSettings.Model.Computer.Component
             {
                 LogWrapper.DebugFormat("[BLUETOOTH]: BTW device name {0}", _device.Name);
                 // file the BT information
-                bool alreadyListed = false;
-                foreach (IBluetooth item in Devices)
-                {
-                    if (item.Name.Equals(_device.Name))
-                    {
-                        alreadyListed = true;
-                    }
-                }
-
-                if (alreadyListed == false)
+                if (!IsListed(_device.Name))
                     Devices.Add(new Bluetooth(_device.Name));
             }
 
@@ -165,6 +147,21 @@ namespace eSettings.Model.Computer.Component
             Ready = true;
 
             LogWrapper.Info("[Bluetooth] End to retrieve bluetooth device information from SetupDi");
+        }
+
+        /// <summary>
+        /// Whether a device of this name is already in the collection.
+        /// </summary>
+        private bool IsListed(string name)
+        {
+            foreach (IBluetooth item in Devices)
+            {
+                if (item.Name.Equals(name))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public void BTChangeNotificationCallback()

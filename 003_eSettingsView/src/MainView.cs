@@ -173,13 +173,7 @@ namespace eSettings.View
             {
                 // Pages may have been removed, so map the index to the selected page's original position.
                 if (index >= 0 && index < mainTab.Controls.Count)
-                {
-                    Control selected = mainTab.Controls[index];
-                    if (selected == sysInfoTagPage) index = (int)TabPage.SYSINFO;
-                    else if (selected == bootOptionsTabPage) index = (int)TabPage.BOOTOPTIONS;
-                    else if (selected == biosPasswordsTagPage) index = (int)TabPage.BIOSPASSWORDS;
-                    else if (selected == monitoringTabPage) index = (int)TabPage.MONITORING;
-                }
+                    index = Array.IndexOf(Pages, mainTab.Controls[index]);
                 switch (index)
                 {
                     // Each case gives the page at that position its pressed image and the other
@@ -230,7 +224,15 @@ namespace eSettings.View
         {
             // The TabPage value is cast to its number and picks the page at that original position.
             if (mainTab != null && HasPage(page))
-                new[] { sysInfoTagPage, bootOptionsTabPage, biosPasswordsTagPage, monitoringTabPage }[(int)page].Controls.Add(control);
+                Pages[(int)page].Controls.Add(control);
+        }
+
+        /// <summary>
+        /// The four pages in their original positions, which the TabPage values number.
+        /// </summary>
+        private Framework.UIComponent.TabPage[] Pages
+        {
+            get { return new[] { sysInfoTagPage, bootOptionsTabPage, biosPasswordsTagPage, monitoringTabPage }; }
         }
 
         /// <summary>
@@ -238,7 +240,7 @@ namespace eSettings.View
         /// </summary>
         public bool HasPage(TabPage page)
         {
-            return mainTab.TabPages.Contains(new[] { sysInfoTagPage, bootOptionsTabPage, biosPasswordsTagPage, monitoringTabPage }[(int)page]);
+            return mainTab.TabPages.Contains(Pages[(int)page]);
         }
 
         /// <summary>

@@ -180,7 +180,10 @@ namespace eSettings.Tests
                     Assert.Contains("Error", ui.Texts);                             // 45 C over the limit
                     ui.Page(1);
                     Assert.Equal(40, Named<NumericUpDown>(ui, "cpuNumericUpDown").Value);
+                    Named<NumericUpDown>(ui, "cpuNumericUpDown").Value = 42;   // closed while on Thermal
                 }
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ThresholdKey))
+                    Assert.Equal(42, key.GetValue("CPUTemp"));
             }
             finally
             {

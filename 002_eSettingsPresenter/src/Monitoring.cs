@@ -749,7 +749,10 @@ namespace eSettings.Presenter
         /// <param name="e"></param>
         private void ThermalUserControl_Disposed(object sender, EventArgs e)
         {
+            // The field-clearing handler ran first: save from the control being disposed.
+            this.thermalUserControl = (ThermalUserCtrl)sender;
             SaveTemperatureThresholdValues();
+            this.thermalUserControl = null;
         }
 
         /// <summary>

@@ -11,13 +11,13 @@ namespace eSettings.Model.ComputerInterface.Component {
 		private int yRes;
 		
 		public int VerticalResolution {
-			get { return xRes ;  }
-			set { xRes = value ; }
+			get { return yRes ;  }
+			set { yRes = value ; }
 		}
 		
 		public int HorizontalResolution {
-			get { return yRes ;  }
-			set { yRes = value ; }
+			get { return xRes ;  }
+			set { xRes = value ; }
 		}
 		
 		public VideoResolution( int x , int y )

@@ -110,7 +110,7 @@ namespace eSettings.Model.Library
                 // DIGCF_PRESENT limits the list to devices currently attached; an invalid handle
                 // ends the constructor, leaving ClassDesc "Unknown" and Devices as built so far.
                 hDevInfo = NativeAPI.SetupAPI.SetupDiGetClassDevsA(ref this.devGuid, 0, IntPtr.Zero, presentOnly ? NativeAPI.SetupAPI.DIGCF_PRESENT : 0);
-                if (hDevInfo.ToInt32() == NativeAPI.SetupAPI.INVALID_HANDLE_VALUE)
+                if (hDevInfo.ToInt64() == NativeAPI.SetupAPI.INVALID_HANDLE_VALUE)
                 { 
                     return;
                 }
@@ -248,7 +248,7 @@ namespace eSettings.Model.Library
             IntPtr hClassRegKey = NativeAPI.SetupAPI.SetupDiOpenClassRegKeyExA(ref this.devGuid, NativeAPI.SetupAPI.MAXIMUM_ALLOWED, NativeAPI.SetupAPI.DIOCR_INSTALLER, IntPtr.Zero, 0);
             // An invalid handle returns before the description is read, so ClassDesc keeps
             // "Unknown".
-            if (hClassRegKey.ToInt32() == NativeAPI.SetupAPI.INVALID_HANDLE_VALUE)
+            if (hClassRegKey.ToInt64() == NativeAPI.SetupAPI.INVALID_HANDLE_VALUE)
             {
                 return;
             }
@@ -287,7 +287,7 @@ namespace eSettings.Model.Library
             //Open the device handle list
             hDevInfo = NativeAPI.SetupAPI.SetupDiGetClassDevsA(ref DeviceGUID.GUID_DEVINTERFACE_CDROM_DEVICE, 0, IntPtr.Zero, NativeAPI.SetupAPI.DIGCF_DEVICEINTERFACE | NativeAPI.SetupAPI.DIGCF_PRESENT);
 
-            if (hDevInfo.ToInt32() != NativeAPI.SetupAPI.INVALID_HANDLE_VALUE
+            if (hDevInfo.ToInt64() != NativeAPI.SetupAPI.INVALID_HANDLE_VALUE
                 && hDevInfo != IntPtr.Zero)
             {
                 while (devEnunmerate)

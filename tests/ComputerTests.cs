@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using eSettings.Model.Computer;
 using Xunit;
@@ -25,6 +26,17 @@ namespace eSettings.Tests
             Assert.Equal("Realtek High Definition Audio", computer.Audios.AudioDevices[0].DeviceName);
             Assert.Contains(computer.Sensor.Temperatures, t => t.Valid && t.Degree == 45);
             Assert.Contains(computer.Sensor.Tachometers, t => t.Valid && t.Value == 1250);
+        }
+
+        [Fact]
+        public void WithoutAnSMBIOSSystemMemoryArrayMemoryIsReadFromWMIInKilobytes()
+        {
+            string smbios = Path.Combine(Machine.Create(), "wmi", "root", "WMI", "MSSmBios_RawSMBiosTables.txt");
+            File.WriteAllText(smbios, File.ReadAllText(smbios).Replace("10 17 00 10 03 03", "10 17 00 10 03 04"));   // the array's use: video
+            Computer computer = Machine.ReadyComputer();
+            Assert.Equal(8388608ul, computer.Memory.TotalMemorySize);
+            Assert.Equal(8388608ul, computer.Memory.Slots[0].Size);
+            Assert.Equal(16777216ul, computer.Memory.MaxMemorySize);
         }
     }
 }

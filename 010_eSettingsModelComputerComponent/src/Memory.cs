@@ -320,7 +320,7 @@ namespace eSettings.Model.Computer.Component.Memory
           {
             if ( obj["MaxCapacity"] != null )
             {
-              maxMemorySize = (System.Convert.ToUInt64(obj["MaxCapacity"].ToString())*1024);
+              maxMemorySize = System.Convert.ToUInt64(obj["MaxCapacity"].ToString());   // KB, as SMBIOS gives
               logger.Debug(String.Format("[MEMORY]: maxMemorySize = {0}",maxMemorySize));
             }
             if ( obj["MemoryDevices"] != null )
@@ -377,7 +377,7 @@ namespace eSettings.Model.Computer.Component.Memory
           slot.ID = Convert.ToString(obj["BankLabel"]);
           if ( obj["Capacity"] != null )
           {
-            slot.Size = System.Convert.ToUInt64(Convert.ToString(obj["Capacity"]));
+            slot.Size = System.Convert.ToUInt64(Convert.ToString(obj["Capacity"])) / 1024;   // bytes to KB, as SMBIOS gives
           }
           totalMemorySize += slot.Size;
 

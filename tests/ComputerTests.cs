@@ -38,5 +38,13 @@ namespace eSettings.Tests
             Assert.Equal(8388608ul, computer.Memory.Slots[0].Size);
             Assert.Equal(16777216ul, computer.Memory.MaxMemorySize);
         }
+
+        [Fact]
+        public void VideoMemoryOfTwoGigabytesIsRead()
+        {
+            string video = Path.Combine(Machine.Create(), "wmi", "root", "cimv2", "Win32_VideoController.txt");
+            File.WriteAllText(video, File.ReadAllText(video).Replace("AdapterRAM:uint32=1073741824", "AdapterRAM:uint32=2147483648"));
+            Assert.Equal(2147483648L, Machine.ReadyComputer().Videos.VideoDevices[0].MemorySize);
+        }
     }
 }

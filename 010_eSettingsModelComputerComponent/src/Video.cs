@@ -11,7 +11,7 @@ namespace eSettings.Model.Computer.Component
         private string devID = "";
         private VideoResolution resolution = new VideoResolution(0,0);
         private int colorDepth = 0;
-        private int memSize = 0;
+        private long memSize = 0;
         internal WMI.DeviceStatusInfo devStatus =
                 WMI.DeviceStatusInfo.Unknown;
 
@@ -46,7 +46,7 @@ namespace eSettings.Model.Computer.Component
             set{colorDepth = value;}
         }
 
-        public int MemorySize
+        public long MemorySize
         {
             get{return memSize;}
             set{memSize = value;}

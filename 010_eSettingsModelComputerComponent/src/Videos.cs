@@ -145,7 +145,7 @@ namespace eSettings.Model.Computer.Component
                     propertyValue = item[Videos.VideoProperties.AdapterRAM.ToString()];
                     try
                     {
-                        video.MemorySize = (propertyValue == null) ? 0 : Convert.ToInt32(propertyValue.ToString());
+                        video.MemorySize = (propertyValue == null) ? 0 : Convert.ToInt64(propertyValue.ToString());
                     }
                     catch (FormatException ex)
                     {

@@ -10,7 +10,7 @@ namespace eSettings.Model.ComputerInterface.Component {
 		string DeviceStatus { get ; }
 		VideoResolution Resolution { get ; }
 		int ColorDepth { get ; set; }
-		int MemorySize { get ; }
+		long MemorySize { get ; }
 		
 	}
 	

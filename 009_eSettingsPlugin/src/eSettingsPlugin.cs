@@ -208,8 +208,16 @@ namespace eSettings.Plugin
                 logger.InfoFormat("[eSettings Plugin] Service Ready and connected at {0}", DateTime.Now);
             }
             logger.Info("Going to initialize");
-            computer.InitComputer();
-            logger.InfoFormat("Computer object is initialized? {0}", computer.Ready);
+            try
+            {
+                computer.InitComputer();
+                logger.InfoFormat("Computer object is initialized? {0}", computer.Ready);
+            }
+            catch (Exception ex) //Service restarting or channel failed: not ready, a later tick tries again
+            {
+                ready = false;
+                if(isErrorEnabled)logger.ErrorFormat("Caught exception: {0}", ex.ToString());
+            }
         }
         /// <summary>
         /// Change te bootup time to string.

@@ -24,7 +24,7 @@ namespace eSettings.View
         public ChangePasswordDialog()
         {
             this.InitializeComponent();
-            textColor = Common.AppearanceChange == Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
+            textColor = eSettings.Library.Common.AppearanceChange == eSettings.Library.Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
             this.lableOriginalPassword.ForeColor = this.labelNewPassword.ForeColor = this.labelConfirmPassword.ForeColor = this.labelLengthTip.ForeColor = this.txtOriginalPassword.ForeColor = this.txtNewPassword.ForeColor = this.txtConfirmPassword.ForeColor = textColor;
         }
 

@@ -22,7 +22,7 @@ namespace eSettings.View
         public CreatePasswordDialog()
         {
             this.InitializeComponent();
-            textColor = Common.AppearanceChange == Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
+            textColor = eSettings.Library.Common.AppearanceChange == eSettings.Library.Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
             this.labelNewPassword.ForeColor = this.labelConfirmPassword.ForeColor = this.labelLengthTip.ForeColor = this.txtNewPassword.ForeColor = this.txtConfirmPassword.ForeColor = textColor;
         }
 

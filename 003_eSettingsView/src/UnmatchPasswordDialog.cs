@@ -16,7 +16,7 @@ namespace eSettings.View
         public UnmatchPasswordDialog()
         {
             this.InitializeComponent();
-            this.labelMainText.ForeColor = Common.AppearanceChange == Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
+            this.labelMainText.ForeColor = eSettings.Library.Common.AppearanceChange == eSettings.Library.Common.ModelEnum.DT ? Color.Black : Color.FromArgb(3, 0x3e, 0x68);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
